@@ -15,6 +15,67 @@ namespace MyHelper
         Boot = 0x04,
         Log = 0x05,
         Tool = 0x06,
+        Sys = 0x07,
+    }
+
+
+    //配置子命令
+    internal enum PropertyCfg
+    {
+        cReadAll = 1,       //读取全部配置
+        cWrite = 2,         //写入配置
+        cResetRecover = 3,  //恢复默认配置
+    }
+
+
+    //实时信息子命令(4 校时, 5 读取信息)
+    internal enum HmiInfoSubCmd
+    {
+        ControlRtt = 6,     //开始/停止实时数据
+    }
+
+
+    //测试子命令
+    internal enum HmiTestSubCmd
+    {
+        MFC_EDIT = 3,       //电子标签
+    }
+
+
+    internal static class HmiSubCmd
+    {
+        //测试子命令(6 扫描架构)
+        internal enum Test
+        {
+            ModuleData = 1, //模拟数据
+            Reset = 2,      //复位
+            ElecTag = 3,    //电子标签
+            Code = 4,       //编码
+        }
+    }
+
+
+    //设备类型码
+    internal enum DevName
+    {
+        dev_bsu = DevNumber.NUMBER_TYPE_BSU,
+        dev_bcu = DevNumber.NUMBER_TYPE_BCU,
+        dev_bmu = DevNumber.NUMBER_TYPE_BMU,
+    }
+
+
+    internal static class DevType
+    {
+        public const byte kEmu = DevNumber.NUMBER_TYPE_BATTERY;     //虚拟设备
+    }
+
+
+    //格式文件种类, json_ver的列
+    internal enum JsonLeaf
+    {
+        Cfg = 0,
+        Info,
+        History,
     }
 
 
@@ -88,6 +149,7 @@ namespace MyHelper
         /// Equals 3, one past the last level. New levels go before it so it stays the count.
         /// </summary>
         kDevLevel_End,
+        kDevLevel_MMU = kDevLevel_BSU,   //顶级设备
     };
 
     public enum CanIde

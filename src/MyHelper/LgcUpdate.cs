@@ -40,7 +40,7 @@ namespace MyHelper
             // The blocking request runs on a pool thread so the awaiting caller is not held up.
             var task = await Task.Run(() =>
             {
-                if (Globals.hmi.hmi_sync_request(node.dev_type, node.self_addr, HmiMainCmd.Boot, 1, snd_buf, out rcv_buf, time_out: 2000))
+                if (Globals.hmi.hmi_sync_request(node.dev_type, node.self_addr, HmiMainCmd.Boot, 1, snd_buf, out rcv_buf, timeout: 2000))
                 {
                     int i = 0;
                     dev_info = new List<DevBootInfo>();
@@ -60,7 +60,7 @@ namespace MyHelper
                         ulong x = DataHelper.read_array_by_lt(rcv_buf, i + 1, 2);
                         each_dev.boot_ver = HSFomat.convert_boot_version((ushort)x);
                         ulong y = DataHelper.read_array_by_lt(rcv_buf, i + 5, 4);
-                        each_dev.last_update_time = HSFomat.tick_to_date((UInt32)y, dateformat: "yyyy/MM/dd HH:mm:ss");
+                        each_dev.last_update_time = HSFomat.tick_to_date((UInt32)y, time_format: "yyyy/MM/dd HH:mm:ss");
                         // The language index picks the text: 0 gives the Chinese string, 1 the
                         // English one.
                         each_dev.status = new List<string> { "正常", "Normal" }[(int)Globals.lang.lang];
@@ -232,7 +232,7 @@ namespace MyHelper
             // The length is written from index 0, over the parent address placed there above. It
             // is firmware_len, which includes the 2-byte image CRC.
             DataHelper.write_array_by_lt(snd_buf, 0, (uint)firmware.firmware_len, 4);
-            if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, 0xFF, HmiMainCmd.Boot, 2, snd_buf, out rcv_buf, time_out: 3000))
+            if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, 0xFF, HmiMainCmd.Boot, 2, snd_buf, out rcv_buf, timeout: 3000))
             {
                 // Together these pause 2.8 s after the erase is acknowledged, before the first
                 // packet.
@@ -321,7 +321,7 @@ namespace MyHelper
                         {
                             if (dev_info[k].is_download)
                             {
-                                if (Globals.hmi.hmi_sync_request(dev_info[k].dev_type, dev_info[k].dev_addr, HmiMainCmd.Boot, 8, snd_buf, out rcv_buf, time_out: 4000))
+                                if (Globals.hmi.hmi_sync_request(dev_info[k].dev_type, dev_info[k].dev_addr, HmiMainCmd.Boot, 8, snd_buf, out rcv_buf, timeout: 4000))
                                 {
                                     Console.WriteLine("升级结束响应时间" + TimeHelper.get_ms_diff(t0));
                                     update.Invoke(dev_info[k].lv_raw_idx, "升级成功", Color.Black, pro_tmp);
@@ -335,7 +335,7 @@ namespace MyHelper
                         }
                     }
                     snd_buf = new List<byte>();
-                    Globals.hmi.hmi_sync_request(dev_info[i].dev_type, 0xFF, HmiMainCmd.Boot, 4, snd_buf, time_out: 500);
+                    Globals.hmi.hmi_sync_request(dev_info[i].dev_type, 0xFF, HmiMainCmd.Boot, 4, snd_buf, timeout: 500);
                 }
             }
             else
@@ -366,7 +366,7 @@ namespace MyHelper
                 {
                     long t0 = TimeHelper.get_ms_tick();
                     DataHelper.write_array_by_lt(snd_buf, 0, (uint)firmware.firmware_len, 4);
-                    if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, 2, snd_buf, out rcv_buf, time_out: 3000))
+                    if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, 2, snd_buf, out rcv_buf, timeout: 3000))
                     {
                         Console.WriteLine("擦除时间" + TimeHelper.get_ms_diff(t0));
                         int j = 0, try_cnt = 0;
@@ -404,7 +404,7 @@ namespace MyHelper
                             t0 = TimeHelper.get_ms_tick();
 
                             DataHelper.write_array_by_lt(snd_buf, 0, HSFomat.date_to_tick(), 4);
-                            if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, 4, snd_buf, out rcv_buf, time_out: 4000))
+                            if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, 4, snd_buf, out rcv_buf, timeout: 4000))
                             {
                                 Console.WriteLine("升级结束响应时间" + TimeHelper.get_ms_diff(t0));
                                 update.Invoke(i, "升级成功", Color.Black, pro_sum_tmp);
@@ -514,7 +514,7 @@ namespace MyHelper
                         }
                     }
                 }
-                Globals.hmi.hmi_sync_request(dev_info[0].dev_type, 0xFF, HmiMainCmd.Boot, 8, null, time_out: 500);
+                Globals.hmi.hmi_sync_request(dev_info[0].dev_type, 0xFF, HmiMainCmd.Boot, 8, null, timeout: 500);
             }
             return err_cnt;
         }
