@@ -105,13 +105,12 @@ namespace BmsHmi
             }
             string json_file = FileHelper.get_cur_path() + "\\preference\\login.json";
             string json_str = JsonHelper.pre_handle(TextHelper.read(json_file));
-            if (json_str != null)
-            {
-                login_json = JsonHelper.convert_to_class<LoginJson>(json_str);
-                login_json.comm_config_map_init();
-                cbx_lange.Text = login_json.langue;
-                update_login_param(login_json.last_comm_type);
-            }
+            // A missing file gives null, which the conversion refuses, so it ends in the Load's
+            // warning.
+            login_json = JsonHelper.convert_to_class<LoginJson>(json_str);
+            login_json.comm_config_map_init();
+            cbx_lange.Text = login_json.langue;
+            update_login_param(login_json.last_comm_type);
         }
 
         private void save_login_param()
@@ -147,6 +146,9 @@ namespace BmsHmi
             // the CAN channel panel.
             this.Width = 310;
             p_line.Visible = false;
+            // Messages shown before connecting (a missing login.json, no UART) need the language
+            // table; btn_connect_Click builds it again with the chosen language.
+            Globals.lang = new LangItem(0, JsonHelper.pre_handle(TextHelper.read(FileHelper.get_cur_path() + "\\preference\\language.json")));
             try
             {
                 load_login_param();

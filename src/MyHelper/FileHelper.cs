@@ -7,9 +7,13 @@ namespace MyHelper
 {
     public static class FileHelper
     {
+        /// <summary>
+        /// The program's folder. The domain's base folder is the exe's folder for the program and
+        /// the output folder for a test host, which lives elsewhere.
+        /// </summary>
         public static string get_cur_path()
         {
-            return Application.StartupPath;
+            return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
         }
 
         /// <summary>

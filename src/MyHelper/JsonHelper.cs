@@ -79,7 +79,7 @@ namespace MyHelper
         /// {}. A top-level value that is not an object fails the cast. Any failure is rethrown as a
         /// plain Exception carrying only the message.
         /// </summary>
-        public JsonHelper(string path, bool is_overide)
+        public JsonHelper(string path, bool is_overide = false)
         {
             try
             {

@@ -342,7 +342,7 @@ namespace BmsHmi.Component
         /// device index comes from the argument, not from each cell's TagItem. A pending change
         /// listed in value_need_change is highlighted; otherwise the block shade is used.
         /// </summary>
-        public void refresh_value(int dev_idx, bool is_check)
+        public void refresh_value(int dev_idx, bool is_check = false)
         {
             cur_dev_idx = dev_idx;
             if (list_subitem != null)

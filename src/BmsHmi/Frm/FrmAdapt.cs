@@ -56,7 +56,7 @@ namespace BmsHmi.Frm
                             new ListViewItem.ListViewSubItem[]
                             {
                                    new ListViewItem.ListViewSubItem(null, cnt++.ToString()),
-                                   new ListViewItem.ListViewSubItem(null, DevNumber.get_dev_model(DataHelper.read_array_by_lt(rsp_buf, j + 3, 2))),
+                                   new ListViewItem.ListViewSubItem(null, DevNumber.get_dev_model((int)DataHelper.read_array_by_lt(rsp_buf, j + 3, 2))),
                                    new ListViewItem.ListViewSubItem(null, ((i + 1).ToString() + "-" + (rsp_buf[j] + 1).ToString())),
                                    new ListViewItem.ListViewSubItem(null, rsp_buf[j + 1].ToString()),
                                    new ListViewItem.ListViewSubItem(null, rsp_buf[j + 2].ToString()),
@@ -77,7 +77,7 @@ namespace BmsHmi.Frm
         }
         private void btn_adapt_cross_Click(object sender, EventArgs e)
         {
-            if (Globals.message_show(this, "确认自适应跨接", MessageBoxButtons.OKCancel) == DialogResult.OK)
+            if (Globals.message_show(this, "确认自适应跨接", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
                 lv_dev.Items.Clear();
                 Globals.hmi_req += adapt_cross;
@@ -104,7 +104,7 @@ namespace BmsHmi.Frm
                         ListViewItem.ListViewSubItem[] sbItem =
                              new ListViewItem.ListViewSubItem[] {
                                    new ListViewItem.ListViewSubItem(null, i.ToString()),
-                                   new ListViewItem.ListViewSubItem(null, DevNumber.get_dev_model(DataHelper.read_array_by_lt(rsp_buf, k+ 3, 2))),
+                                   new ListViewItem.ListViewSubItem(null, DevNumber.get_dev_model((int)DataHelper.read_array_by_lt(rsp_buf, k+ 3, 2))),
                                    new ListViewItem.ListViewSubItem(null, ((j + 1).ToString() + "-" + (rsp_buf[k] + 1).ToString())),
                                    new ListViewItem.ListViewSubItem(null, rsp_buf[k + 1].ToString()),
                                    new ListViewItem.ListViewSubItem(null, rsp_buf[k + 2].ToString()),
@@ -124,7 +124,7 @@ namespace BmsHmi.Frm
         }
         private void btn_adapt_addr_Click(object sender, EventArgs e)
         {
-            if (Globals.message_show(this, "确认自适应地址", MessageBoxButtons.OKCancel) == DialogResult.OK)
+            if (Globals.message_show(this, "确认自适应地址", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
                 lv_dev.Items.Clear();
                 Globals.hmi_req += adapt_addr;
@@ -453,7 +453,7 @@ namespace BmsHmi.Frm
         }
         private void btn_update_architecture_Click(object sender, EventArgs e)
         {
-            if (Globals.message_show(this, "确认刷新系统架构", MessageBoxButtons.OKCancel) == DialogResult.OK)
+            if (Globals.message_show(this, "确认刷新系统架构", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
                 this.Invoke(new Action(() => { lv_dev.Items.Clear(); }));
                 Globals.hmi_req += update_architecture_event;

@@ -1,4 +1,4 @@
-using BmsHmi.Common;
+using Common;
 using BmsHmi.Component;
 using MyHelper;
 using System;

@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace BmsHmi.Tests
+{
+    /// <summary>
+    /// Answers Mono's message boxes from a timer on the test thread and records their texts.
+    /// </summary>
+    sealed class MessageBoxes : IDisposable
+    {
+        public readonly List<string> texts = new List<string>();
+        readonly Timer timer = new Timer { Interval = 100 };
+
+        public MessageBoxes(DialogResult answer = DialogResult.OK)
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null && f.Visible)
+                    {
+                        texts.Add((string)text.GetValue(f));
+                        f.DialogResult = answer;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+
+        public static T field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+    }
+}
