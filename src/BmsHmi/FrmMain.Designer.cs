@@ -1034,7 +1034,7 @@ namespace BmsHmi
             tableLayoutPanel2.Controls.Add(label3, 2, 0);
             tableLayoutPanel2.Controls.Add(label13, 0, 7);
             tableLayoutPanel2.Controls.Add(lab_online_cell_num_v, 1, 0);
-            tableLayoutPanel2.Controls.Add(lab_max_chg_cur_v, 0, 7);
+            tableLayoutPanel2.Controls.Add(lab_max_chg_cur_v, 1, 7);
             tableLayoutPanel2.Controls.Add(label6, 2, 7);
             tableLayoutPanel2.Controls.Add(lab_ans_cur, 0, 5);
             tableLayoutPanel2.Controls.Add(lab_req_cur, 0, 3);

@@ -18,7 +18,8 @@ namespace Common
         public static Action hmi_req;
         public static BmsHmi.Component.HForm main_form;//主界面form
         /// <summary>
-        /// The three slots start null and must be assigned before use.
+        /// The log files of the scanned nodes, handed on by FrmAdapt.update_architecture; closed
+        /// on quit.
         /// </summary>
         public static CsvHelper[] csv = new CsvHelper[3];
         public static string console_txt = "";//控制台信息

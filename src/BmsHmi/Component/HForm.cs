@@ -29,10 +29,10 @@ namespace BmsHmi.Component
             btn_quit.ForeColor = Color.White;
             btn_quit.Text = "×";
             btn_quit.Size = new Size(56, 33);
-            btn_quit.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btn_quit.Dock = DockStyle.Right;
             btn_quit.Click += (s, e) => Close();
             panel_top.BackColor = Color.FromArgb(29, 79, 125);
-            panel_top.Location = new Point(1, 0);
+            panel_top.Dock = DockStyle.Top;
             panel_top.Controls.Add(btn_quit);
             panel_top.MouseDown += drag_MouseDown;
             FormBorderStyle = FormBorderStyle.None;

@@ -388,6 +388,7 @@ namespace BmsHmi.Frm
             Globals.cur_csv_day = DateTime.Now.DayOfYear;
             csv_path = FileHelper.get_cur_path() + @"\data\" + DateTime.Now.ToLongDateString() + @"\";
             ret = dev_node_handler(Globals.hmi.get_cur_dev_addr(), buf);
+            Globals.csv = csv_list.ToArray();
 
             if (ret == 0)
             {

@@ -1,0 +1,19 @@
+// Device stand-in program: loads its settings file and serves the HMI protocol on loopback TCP
+// until it is stopped. UART reaches it through a pty that socat joins to the same port.
+using System;
+using System.Threading;
+
+namespace BmsDevice
+{
+    static class Program
+    {
+        static void Main(string[] args)
+        {
+            string settings = args.Length > 0 ? args[0] : AppDomain.CurrentDomain.BaseDirectory + "device.json";
+            var server = new DeviceServer(Device.load(settings));
+            server.start();
+            Console.WriteLine("BmsDevice: " + settings + ", TCP port " + server.port);
+            Thread.Sleep(Timeout.Infinite);
+        }
+    }
+}
