@@ -1,20 +1,23 @@
 #!/usr/bin/env bash
 # Builds BmsHmi and the device stand-in, starts the stand-in (TCP 127.0.0.1:6600, see
 # stubs/BmsDevice/device.json) and a pty /dev/ttyUSB9 joined to it by socat for UART, then runs
-# the program under Mono. Starts Xvfb on :99 when there is no DISPLAY.
+# the program under Mono with stubs/ptymodem preloaded (a pty has no modem lines). Starts Xvfb on :99 when there is no DISPLAY.
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build stubs/BmsDevice -nologo -v q
+mkdir -p stubs/ptymodem/bin
+gcc -shared -fPIC -O2 -o stubs/ptymodem/bin/libptymodem.so stubs/ptymodem/ptymodem.c -ldl
+export LD_PRELOAD="$PWD/stubs/ptymodem/bin/libptymodem.so"
 if [ -z "${DISPLAY:-}" ]; then
   Xvfb :99 -screen 0 1280x900x24 >/dev/null 2>&1 &
   export DISPLAY=:99
   sleep 1
 fi
-mono stubs/BmsDevice/bin/Debug/net48/BmsDevice.exe &
+LD_PRELOAD= mono stubs/BmsDevice/bin/Debug/net48/BmsDevice.exe &
 device=$!
 sleep 2
 ( while kill -0 $device 2>/dev/null; do
-    socat pty,raw,echo=0,link=/dev/ttyUSB9 tcp:127.0.0.1:6600 || sleep 1
+    LD_PRELOAD= socat pty,raw,echo=0,link=/dev/ttyUSB9 tcp:127.0.0.1:6600 || sleep 1
   done ) &
 uart=$!
 trap 'kill $device $uart 2>/dev/null; pkill -f "link=/dev/ttyUSB9" || true' EXIT

@@ -23,7 +23,6 @@ namespace MyHelper
                 // message box.
                 this.port = new SerialPort(port, buad_rate, parity, data_bits, stop_bits);
                 this.port.Handshake = Handshake.None;
-                this.port.ReceivedBytesThreshold = 1;
                 // Infinite timeouts are harmless on reads, because receive reads only BytesToRead
                 // and so never waits for bytes.
                 this.port.ReadTimeout = -1;

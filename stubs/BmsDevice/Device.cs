@@ -67,7 +67,7 @@ namespace BmsDevice
 
         static Node build(NodeSettings s, byte addr, byte slaves)
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory + "preference/" + DevNumber.get_dev_preference_folder(s.product).Replace('\\', '/') + "/";
+            string folder = FileHelper.get_cur_path() + "/preference/" + DevNumber.get_dev_preference_folder(s.product).Replace('\\', '/') + "/";
             Func<string, string> format = leaf => JsonHelper.pre_handle(File.ReadAllText(folder + leaf + "_format_V1.0.json")
                 .Replace("DEV_NUM", slaves.ToString()).Replace("CELL_NUM", s.cells.ToString()).Replace("TEMP_NUM", s.temps.ToString()));
             Node node = new Node { settings = s, addr = addr };

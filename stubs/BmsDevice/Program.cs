@@ -9,7 +9,7 @@ namespace BmsDevice
     {
         static void Main(string[] args)
         {
-            string settings = args.Length > 0 ? args[0] : AppDomain.CurrentDomain.BaseDirectory + "device.json";
+            string settings = args.Length > 0 ? args[0] : System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "device.json");
             var server = new DeviceServer(Device.load(settings));
             server.start();
             Console.WriteLine("BmsDevice: " + settings + ", TCP port " + server.port);

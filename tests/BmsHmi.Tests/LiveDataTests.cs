@@ -1,0 +1,77 @@
+using System.Linq;
+using System.Windows.Forms;
+using BmsHmi.Frm;
+using Common;
+using MyHelper;
+using Xunit;
+
+namespace BmsHmi.Tests
+{
+    public class LiveDataTests
+    {
+        [Fact]
+        public void scan_builds_the_node_tree_from_the_stand_in()
+        {
+            using (new Link())
+            {
+                Assert.Equal(0, FrmAdapt.update_architecture(false));
+                Assert.True(Globals.is_req_info);
+                DevNode bcu = Globals.root_node.items.Single();
+                Assert.Equal("BCE1B", bcu.dev_model);
+                Assert.Equal(new[] { "BME16B", "BME16B" }, bcu.items.Select(n => n.dev_model).ToArray());
+                Assert.Equal(new byte[] { 0, 1 }, bcu.items.Select(n => n.self_addr).ToArray());
+                Assert.All(bcu.items, n => Assert.Equal(16, n.cell_num));
+                Assert.Equal(new[] { "1# BME16B", "2# BME16B" }, Globals.info_tree_node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                Assert.Same(bcu.cfg, Globals.cfg_tree_node.Tag);
+                Assert.Same(bcu.items[1].info, Globals.info_tree_node.Nodes[1].Tag);
+                Assert.True(bcu.items[0].info.comm_map.ContainsKey("单体电压16"));
+            }
+        }
+
+        [Fact]
+        public void scan_reports_boot_mode_and_no_answer()
+        {
+            using (new Link(s => s.boot_mode = true))
+            {
+                Assert.Equal(2, FrmAdapt.update_architecture(false));
+            }
+            using (var link = new Link())
+            {
+                link.server.stop();
+                Globals.is_waiting_form_close = true;     // the user closed the wait dialog
+                Assert.Equal(1, FrmAdapt.update_architecture(false));
+                Assert.False(Globals.is_req_info);
+            }
+        }
+
+        [Fact]
+        public void main_window_shows_the_polled_values_and_sets_the_clock()
+        {
+            using (var link = new Link())
+            using (var boxes = new MessageBoxes(DialogResult.Yes))
+            {
+                Assert.Equal(0, FrmAdapt.update_architecture(false));
+                var main = new FrmMain();
+                Globals.main_form = main;
+                main.Show();
+                Label total = MessageBoxes.field<Label>(main, "lab_total_volt_v");
+                Link.pump_until(() => total.Text == "105.7");
+
+                Assert.Equal("105.7", total.Text);
+                Assert.Equal("-12.5", MessageBoxes.field<Label>(main, "lab_cur_v").Text);
+                Assert.Equal("3312", MessageBoxes.field<Label>(main, "lab_max_volt_v").Text);
+                Assert.Equal("50.0", MessageBoxes.field<Label>(main, "lab_max_chg_cur_v").Text);
+                Assert.Equal(5620, MessageBoxes.field<CCWin.SkinControl.SkinProgressBar>(main, "process_soc").Value);
+                Assert.Equal("3298", Globals.root_node.items[0].items[0].info.get_show_value(0, "单体电压1"));
+
+                MessageBoxes.field<ToolStripMenuItem>(main, "btn_time_adjust").PerformClick();
+                Link.pump_until(() => boxes.texts.Count == 2);
+                Assert.Equal(new[] { "确定校准时？", "时间校准成功" }, boxes.texts);
+                Assert.InRange((long)HSFomat.date_to_tick() - link.device.clock_tick, -2L, 2L);
+
+                MessageBoxes.field<Button>(main, "btn_quit").PerformClick();
+                Assert.False(link.device.rtt_on);
+            }
+        }
+    }
+}
