@@ -528,6 +528,10 @@ namespace BmsHmi.Component
             this.lv_num.Width = cur_subitem.Bounds.Width - 2;
             this.lv_num.Left = cur_subitem.Bounds.Left + 1;
             this.lv_num.Visible = true;
+            // Mono's list view draws its rows in a child window of its own; adding the shown box
+            // again puts it above that.
+            this.Controls.Remove(this.lv_num);
+            this.Controls.Add(this.lv_num);
             this.lv_num.Focus();
         }
 

@@ -50,9 +50,13 @@ namespace BmsHmi.Component
         public void close()
         {
             is_closed = true;
-            if (IsHandleCreated)
+            if (IsHandleCreated && InvokeRequired)
             {
                 BeginInvoke(new Action(Close));
+            }
+            else if (IsHandleCreated)
+            {
+                Close();
             }
         }
     }

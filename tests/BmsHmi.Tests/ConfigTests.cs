@@ -1,0 +1,93 @@
+using System.IO;
+using System.Linq;
+using BmsHmi.Frm;
+using Common;
+using MyHelper;
+using Xunit;
+
+namespace BmsHmi.Tests
+{
+    public class ConfigTests
+    {
+        static DevNode bcu => Globals.root_node.items[0];
+
+        [Fact]
+        public void read_then_write_reaches_the_stand_in()
+        {
+            using (var link = new Link())
+            {
+                FrmAdapt.update_architecture(false);
+                Assert.True(LgcConfig.lgc_read_cfg_handler());
+                Assert.Equal("3650", bcu.cfg.get_show_value(0, "单体过压阈值"));
+                Assert.Equal("-1", bcu.items[1].cfg.get_show_value(0, "温度补偿3"));
+
+                bcu.cfg.update_signal_value(0, "单体过压阈值", 3700);
+                bcu.cfg.update_signal_value(0, "指示灯", 1);
+                bcu.items[1].cfg.update_signal_value(0, "温度补偿3", 4);
+                Assert.True(LgcConfig.has_changed_cfg());
+                Assert.True(LgcConfig.lgc_write_cfg_handler());
+                Assert.False(LgcConfig.has_changed_cfg());
+
+                // a BMU packet starts with its father's address
+                Assert.Contains(link.device.log, l => l.StartsWith("02 01 32 [5]"));
+                LgcConfig.lgc_read_cfg_handler();
+                Assert.Equal("3700", bcu.cfg.get_show_value(0, "单体过压阈值"));
+                Assert.Equal("使能", bcu.cfg.get_show_value(0, "指示灯"));
+                Assert.Equal("使能", bcu.cfg.get_show_value(0, "蜂鸣器"));
+                Assert.Equal("4", bcu.items[1].cfg.get_show_value(0, "温度补偿3"));
+                Assert.Equal("1", bcu.items[0].cfg.get_show_value(0, "温度补偿2"));
+            }
+        }
+
+        [Fact]
+        public void export_import_round_trip_and_a_changed_file_is_refused()
+        {
+            using (new Link())
+            {
+                FrmAdapt.update_architecture(false);
+                LgcConfig.lgc_read_cfg_handler();
+                string path = Path.Combine(Path.GetTempPath(), "bmshmi_cfg.json");
+                var js = new JsonHelper(path, true);
+                LgcConfig.lgc_export_all_cfg_handler(js);
+                js.save();
+
+                Assert.True(LgcConfig.lgc_load_all_cfg_handler(new JsonHelper(path)));
+                Assert.Equal(3650m, bcu.cfg.value_need_change[0]["单体过压阈值"]);
+                Assert.Equal(1m, bcu.items[1].cfg.value_need_change[0]["温度补偿2"]);
+
+                LgcConfig.clear_changed_cfg();
+                File.WriteAllText(path, File.ReadAllText(path).Replace("\"均衡开启压差\": 30.0", "\"均衡开启压差\": 40.0"));
+                Assert.False(LgcConfig.lgc_load_all_cfg_handler(new JsonHelper(path)));
+                Assert.False(LgcConfig.lgc_load_cfg(new JsonHelper(path), bcu.cfg));
+                Assert.False(LgcConfig.has_changed_cfg());
+            }
+        }
+
+        [Fact]
+        public void synced_edits_and_restore_defaults()
+        {
+            using (var link = new Link())
+            {
+                FrmAdapt.update_architecture(false);
+                LgcConfig.lgc_read_cfg_handler();
+                DevNode bmu0 = bcu.items[0], bmu1 = bcu.items[1];
+                bmu0.cfg.update_signal_value(0, "均衡开启压差", 55);
+                bmu1.cfg.clone_changed_cfg(0, bmu0.cfg);
+                Assert.True(LgcConfig.lgc_write_cfg_handler());
+                LgcConfig.lgc_read_cfg_handler();
+                Assert.Equal("55", bmu1.cfg.get_show_value(0, "均衡开启压差"));
+
+                Assert.True(LgcConfig.lgc_recover_cfg_handler("BME16B"));
+                LgcConfig.lgc_read_cfg_handler();
+                Assert.Equal("30", bmu0.cfg.get_show_value(0, "均衡开启压差"));
+                Assert.Equal("0", bmu0.cfg.get_show_value(0, "温度补偿2"));
+                Assert.Equal("87.6", bcu.cfg.get_show_value(0, "总压过压阈值"));
+                Assert.Equal("2", bcu.cfg.get_show_value(0, "告警屏蔽"));   // 2 bits set
+
+                Assert.True(LgcConfig.lgc_recover_all_cfg_handler());
+                LgcConfig.lgc_read_cfg_handler();
+                Assert.Equal("0", bcu.cfg.get_show_value(0, "告警屏蔽"));
+            }
+        }
+    }
+}
