@@ -47,16 +47,21 @@ namespace BmsHmi.Component
             };
         }
 
+        /// <summary>
+        /// While a modal dialog is active Mono refuses to close any other window, so one that was
+        /// not shown as a dialog is disposed instead.
+        /// </summary>
         public void close()
         {
             is_closed = true;
+            Action shut = () => { if (Modal) Close(); else Dispose(); };
             if (IsHandleCreated && InvokeRequired)
             {
-                BeginInvoke(new Action(Close));
+                BeginInvoke(shut);
             }
             else if (IsHandleCreated)
             {
-                Close();
+                shut();
             }
         }
     }
