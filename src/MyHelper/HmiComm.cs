@@ -278,9 +278,9 @@ namespace MyHelper
                         rcv_buf.AddRange(tmp_buf);
                         int len = rcv_buf.Count();
                         string debug_str = "";
-                        // A reply must be at least 8 bytes, echo the request's command byte and
-                        // match its own length field. Until then, bytes keep accumulating.
-                        if (len >= 8 && rcv_buf[5] == buf[5]
+                        // A reply must be at least 8 bytes, echo the request's command byte (bit 7
+                        // aside) and match its own length field. Until then, bytes keep accumulating.
+                        if (len >= 8 && (rcv_buf[5] & 0x7F) == buf[5]
                             && len == (int)DataHelper.read_array_by_lt(rcv_buf, protocal_len_addr, 2))
                         {
                             // A set bit 7 in the command byte or a bad CRC counts as failure. The

@@ -38,6 +38,13 @@ namespace BmsDevice
         public NodeSettings settings;
         public byte addr;
         public List<byte> info, cfg, cfg_def, history;
+        public uint last_update;                // tick of the last good download
+        public SortedDictionary<uint, List<byte>> flash = new SortedDictionary<uint, List<byte>>();   // packet address -> data
+
+        public List<byte> image()
+        {
+            return flash.Values.SelectMany(d => d).ToList();
+        }
     }
 
     public partial class Device
@@ -187,6 +194,8 @@ namespace BmsDevice
                 case HmiMainCmd.Log when sub == 1 && node != null:
                     reply = blocks(n => n.history, node);
                     return true;
+                case HmiMainCmd.Boot:
+                    return boot((BootSubCmd)sub, type, broadcast, node, p, ref reply);
             }
             if (broadcast)
                 reply = null;

@@ -37,12 +37,13 @@ namespace BmsHmi.Frm
         bool is_beat = true, is_beat_task_run = true;
         void reqBootBeat()
         {
-            // Runs until quit clears is_beat_task_run. While is_beat is false, the loop keeps
-            // spinning without sending.
+            // Runs until quit clears is_beat_task_run. While is_beat is false, the loop waits
+            // without sending; a bare spin would starve the download's own replies.
             while (is_beat_task_run)
             {
                 if (is_beat == false)
                 {
+                    System.Threading.Thread.Sleep(10);
                     continue;
                 }
                 // Boot sub-command 7, broadcast to type 0x0f, address 0xff. The loop has no delay
