@@ -1,9 +1,11 @@
 #!/usr/bin/env bash
-# Builds BmsHmi and the device stand-in, starts the stand-in (TCP 127.0.0.1:6600, see
-# stubs/BmsDevice/device.json) and a pty /dev/ttyUSB9 joined to it by socat for UART, then runs
+# Builds BmsHmi and the device stand-in, starts the stand-in (TCP 127.0.0.1:6600 and its Modbus
+# slave on 6601, see stubs/BmsDevice/device.json), a pty /dev/ttyUSB9 joined to the first by socat
+# for UART and /dev/ttyUSB8 joined to the second for the tool box's Modbus page, then runs
 # the program under Mono with stubs/ptymodem preloaded (a pty has no modem lines). Starts Xvfb on :99 when there is no DISPLAY.
 set -euo pipefail
 cd "$(dirname "$0")"
+export FONTCONFIG_FILE="$PWD/fonts.conf"
 dotnet build stubs/BmsDevice -nologo -v q
 mkdir -p stubs/ptymodem/bin
 gcc -shared -fPIC -O2 -o stubs/ptymodem/bin/libptymodem.so stubs/ptymodem/ptymodem.c -ldl
@@ -20,6 +22,10 @@ sleep 2
     LD_PRELOAD= socat pty,raw,echo=0,link=/dev/ttyUSB9 tcp:127.0.0.1:6600 || sleep 1
   done ) &
 uart=$!
-trap 'kill $device $uart 2>/dev/null; pkill -f "link=/dev/ttyUSB9" || true' EXIT
+( while kill -0 $device 2>/dev/null; do
+    LD_PRELOAD= socat pty,raw,echo=0,link=/dev/ttyUSB8 tcp:127.0.0.1:6601 || sleep 1
+  done ) &
+modbus=$!
+trap 'kill $device $uart $modbus 2>/dev/null; pkill -f "link=/dev/ttyUSB[89]" || true' EXIT
 cd src/BmsHmi/bin/Debug/net48
 MONO_IOMAP=all mono BmsHmi.exe

@@ -336,7 +336,7 @@ namespace BmsHmi
         }
         private void btn_read_tag_Click(object sender, EventArgs e)
         {
-           
+            Globals.hmi_req += read_etag;
         }
 
         void fill_fault_light(BmsJson tmp_info, Label lab, string fault)

@@ -297,6 +297,7 @@ namespace MyHelper
                                 {
                                     debug_str += rcv_buf[i].ToString() + " ";
                                 }
+                                console_txt += debug_str + "\r\n";
                             }
                             break;
                         }

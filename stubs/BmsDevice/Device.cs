@@ -26,6 +26,10 @@ namespace BmsDevice
         public int port = 6600;
         public byte addr = 0;
         public bool boot_mode = false;
+        public string code = "";
+        public int modbus_port = 6601;
+        public byte modbus_addr = 1;
+        public List<ushort> registers = new List<ushort>();
         public NodeSettings top;
         public List<NodeSettings> bmus = new List<NodeSettings>();
     }
@@ -53,6 +57,7 @@ namespace BmsDevice
         public Node top;
         public List<Node> bmus = new List<Node>();
         public uint clock_tick;                 // last tick set by Info 4
+        public List<byte> module_data = new List<byte>(), tag = new List<byte>();
         public bool rtt_on = true;
         public List<string> log = new List<string>();
         readonly object state_lock = new object();
@@ -161,6 +166,8 @@ namespace BmsDevice
         bool answer(HmiMainCmd main, int sub, int type, bool broadcast, Node node, List<byte> p, out List<byte> reply)
         {
             reply = new List<byte>();
+            if (type != 1 && type != 2 && !broadcast)
+                return false;       // no such device here: the top device refuses
             switch (main)
             {
                 case HmiMainCmd.Sys when sub == 7:
@@ -168,6 +175,22 @@ namespace BmsDevice
                     return true;
                 case HmiMainCmd.Test when sub == 6:
                     return scan(p.Count > 0 ? p[0] : -1, broadcast, ref reply);
+                case HmiMainCmd.Test when sub == (int)HmiSubCmd.Test.ModuleData:
+                    module_data = p;
+                    return p.Count == 24;
+                case HmiMainCmd.Test when sub == (int)HmiSubCmd.Test.Reset:
+                    return p.Count == 24;
+                case HmiMainCmd.Test when sub == (int)HmiSubCmd.Test.ElecTag:
+                    if (p.Count == 0)
+                        reply.AddRange(tag);
+                    else if (DataHelper.crc16_calculate(p, false) == 0)
+                        tag = p;
+                    return p.Count == 0 || tag == p;
+                case HmiMainCmd.Test when sub == (int)HmiSubCmd.Test.Code:
+                    if (p.Count > 0)
+                        settings.code = System.Text.Encoding.ASCII.GetString(p.ToArray());
+                    reply.AddRange(System.Text.Encoding.ASCII.GetBytes(settings.code));
+                    return true;
                 case HmiMainCmd.Info when sub == 5 && node != null:
                     reply = blocks(n => n.info, node);
                     return true;

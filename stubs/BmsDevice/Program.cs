@@ -12,7 +12,8 @@ namespace BmsDevice
             string settings = args.Length > 0 ? args[0] : System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "device.json");
             var server = new DeviceServer(Device.load(settings));
             server.start();
-            Console.WriteLine("BmsDevice: " + settings + ", TCP port " + server.port);
+            server.start_modbus();
+            Console.WriteLine("BmsDevice: " + settings + ", TCP port " + server.port + ", Modbus port " + server.device.settings.modbus_port);
             Thread.Sleep(Timeout.Infinite);
         }
     }

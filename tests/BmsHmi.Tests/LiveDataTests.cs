@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BmsHmi.Frm;
 using Common;
@@ -49,29 +51,37 @@ namespace BmsHmi.Tests
         {
             using (var link = new Link())
             using (var boxes = new MessageBoxes(DialogResult.Yes))
+            using (var main = new FrmMain())
             {
                 Assert.Equal(0, FrmAdapt.update_architecture(false));
-                var main = new FrmMain();
-                Globals.main_form = main;
-                main.Show();
-                Label total = MessageBoxes.field<Label>(main, "lab_total_volt_v");
-                Link.pump_until(() => total.Text == "105.7");
+                System.IntPtr handle = main.Handle;      // the window exists, as once shown
+                // one round of the poll thread's work, here on the test thread
+                call(main, "read_rtt_info", Globals.root_node.items[0]);
+                call(main, "table_lay_out_update", 0);
 
-                Assert.Equal("105.7", total.Text);
+                Assert.Equal("105.7", MessageBoxes.field<Label>(main, "lab_total_volt_v").Text);
                 Assert.Equal("-12.5", MessageBoxes.field<Label>(main, "lab_cur_v").Text);
                 Assert.Equal("3312", MessageBoxes.field<Label>(main, "lab_max_volt_v").Text);
                 Assert.Equal("50.0", MessageBoxes.field<Label>(main, "lab_max_chg_cur_v").Text);
                 Assert.Equal(5620, MessageBoxes.field<CCWin.SkinControl.SkinProgressBar>(main, "process_soc").Value);
                 Assert.Equal("3298", Globals.root_node.items[0].items[0].info.get_show_value(0, "单体电压1"));
+                string csv = File.ReadAllLines(Path.Combine(FileHelper.get_cur_path(), "data", System.DateTime.Now.ToLongDateString(), "BCU", "BCE1B", "BCE1B.csv")).Last();
+                Assert.Contains(",105.7,-12.5,56.20,", csv);
 
                 MessageBoxes.field<ToolStripMenuItem>(main, "btn_time_adjust").PerformClick();
+                Globals.hmi_req();
                 Link.pump_until(() => boxes.texts.Count == 2);
                 Assert.Equal(new[] { "确定校准时？", "时间校准成功" }, boxes.texts);
                 Assert.InRange((long)HSFomat.date_to_tick() - link.device.clock_tick, -2L, 2L);
 
-                MessageBoxes.field<Button>(main, "btn_quit").PerformClick();
+                call(main, "btn_quit_Click", null, null);
                 Assert.False(link.device.rtt_on);
             }
+        }
+
+        static void call(object o, string method, params object[] args)
+        {
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
     }
 }

@@ -8,12 +8,14 @@ namespace BmsHmi.Frm
         public FrmConsole()
         {
             InitializeComponent();
+            timer1.Start();
         }
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            // Each tick appends the current Globals.console_txt to the message box.
-            txt_comm_msg.AppendText(Common.Globals.console_txt);
+            // Each tick moves what Globals.console_txt gathered into the message box, so each
+            // message appears once.
+            txt_comm_msg.AppendText(System.Threading.Interlocked.Exchange(ref Common.Globals.console_txt, ""));
         }
     }
 }
