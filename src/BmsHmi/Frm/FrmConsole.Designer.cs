@@ -82,7 +82,7 @@ namespace BmsHmi.Frm
             // 
             // txt_comm_msg
             // 
-
+            this.txt_comm_msg.ForeColor = System.Drawing.Color.Lime;
             this.txt_comm_msg.BackColor = System.Drawing.Color.Black;
             this.txt_comm_msg.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txt_comm_msg.Location = new System.Drawing.Point(3, 4);
