@@ -530,8 +530,8 @@ namespace MyHelper
                 VCI_CAN_OBJ can_msg = new VCI_CAN_OBJ();
                 can_msg.ID = id;
                 can_msg.SendType = 0;// 0-正常发送 1-单词发送
-                can_msg.ExternFlag = 0;
-                can_msg.RemoteFlag = 1;
+                can_msg.ExternFlag = (byte)ide;
+                can_msg.RemoteFlag = (byte)rtr;
                 can_msg.DataLen = (byte)(buf.Count);
                 for (int i = 0; i < buf.Count; i++)
                 {

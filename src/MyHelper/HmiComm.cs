@@ -378,8 +378,8 @@ namespace MyHelper
         }
 
         /// <summary>
-        /// Returns true with the first non-empty chunk received within timeout ms. rcv_buf is null
-        /// only when the port is closed.
+        /// Sends snd_buf as raw frames, then returns true with the first non-empty chunk received
+        /// within timeout ms. rcv_buf is null only when the port is closed.
         /// </summary>
         public bool hmi_send_raw_data(uint id, uint add_pos, List<byte> snd_buf, out List<byte> rcv_buf, int timeout = 500)
         {
@@ -392,6 +392,7 @@ namespace MyHelper
 
             port.clean_rcv_buf();
             rcv_buf = new List<byte>();
+            port.sync_raw_send(id, add_pos, snd_buf);
 
             long rcv_tick_ms = 0;
             long last_send_tick_ms = TimeHelper.get_ms_tick();

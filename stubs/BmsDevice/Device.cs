@@ -28,6 +28,7 @@ namespace BmsDevice
         public bool boot_mode = false;
         public string code = "";
         public int modbus_port = 6601;
+        public int can_port = 6602;
         public byte modbus_addr = 1;
         public List<ushort> registers = new List<ushort>();
         public NodeSettings top;

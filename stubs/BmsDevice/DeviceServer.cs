@@ -13,7 +13,7 @@ namespace BmsDevice
     {
         public readonly Device device;
         public int port;
-        TcpListener listener, modbus_listener;
+        TcpListener listener, modbus_listener, can_listener;
         readonly List<TcpClient> clients = new List<TcpClient>();
 
         public DeviceServer(Device device, int port = -1)
@@ -35,6 +35,16 @@ namespace BmsDevice
         {
             modbus_listener = listen(device.settings.modbus_port, serve_modbus);
             device.settings.modbus_port = ((IPEndPoint)modbus_listener.LocalEndpoint).Port;
+        }
+
+        /// <summary>
+        /// The CAN bus as the ControlCAN stand-in carries it: 14-byte records of id (4 LE),
+        /// flags (1: bit 0 extended, bit 1 remote), length (1) and data (8).
+        /// </summary>
+        public void start_can()
+        {
+            can_listener = listen(device.settings.can_port, serve_can);
+            device.settings.can_port = ((IPEndPoint)can_listener.LocalEndpoint).Port;
         }
 
         TcpListener listen(int at, Action<TcpClient> client_loop)
@@ -61,6 +71,7 @@ namespace BmsDevice
         {
             listener.Stop();
             modbus_listener?.Stop();
+            can_listener?.Stop();
             lock (clients) clients.ForEach(c => c.Close());
         }
 
@@ -81,6 +92,62 @@ namespace BmsDevice
                         List<byte> reply = device.handle(frame);
                         if (reply != null)
                             stream.Write(reply.ToArray(), 0, reply.Count);
+                    }
+                }
+            }
+            catch (Exception) { }
+            client.Close();
+        }
+
+        /// <summary>
+        /// HMI requests arrive as extended data frames whose data joins into one frame; the reply
+        /// goes back in 8-byte frames with id 0x1C00000E | the replying device's type. A raw test
+        /// frame (id 0x18....A2) is answered by one frame carrying its two halves swapped.
+        /// </summary>
+        void serve_can(TcpClient client)
+        {
+            try
+            {
+                NetworkStream stream = client.GetStream();
+                List<byte> records = new List<byte>(), hmi = new List<byte>();
+                byte[] chunk = new byte[4096];
+                int n;
+                while ((n = stream.Read(chunk, 0, chunk.Length)) > 0)
+                {
+                    records.AddRange(chunk.Take(n));
+                    for (; records.Count >= 14; records.RemoveRange(0, 14))
+                    {
+                        uint id = (uint)DataHelper.read_array_by_lt(records, 0, 4);
+                        List<byte> data = records.GetRange(6, Math.Min((int)records[5], 8));
+                        bool ext = (records[4] & 1) != 0, remote = (records[4] & 2) != 0;
+                        device.log.Add(string.Format("can {0:X8} {1}{2} [{3}]", id, ext ? "ext" : "std", remote ? " remote" : "", data.Count));
+                        if (!ext || remote)
+                            continue;
+                        List<byte> reply;
+                        uint reply_id;
+                        if ((id & 0xFF0000FF) == 0x180000A2)
+                        {
+                            reply = data.Skip(4).Concat(data.Take(4)).ToList();
+                            reply_id = id + 1;
+                        }
+                        else
+                        {
+                            hmi.AddRange(data);
+                            List<byte> frame = take_frame(hmi);
+                            if (frame == null || (reply = device.handle(frame)) == null)
+                                continue;
+                            reply_id = 0x1C00000Eu | (uint)(reply[3] & 0x0F);
+                        }
+                        for (int i = 0; i < reply.Count; i += 8)
+                        {
+                            List<byte> rec = new List<byte>();
+                            DataHelper.write_array_by_lt(rec, 0, reply_id, 4);
+                            rec.Add(1);
+                            rec.Add((byte)Math.Min(8, reply.Count - i));
+                            rec.AddRange(reply.Skip(i).Take(8));
+                            rec.AddRange(new byte[14 - rec.Count]);
+                            stream.Write(rec.ToArray(), 0, 14);
+                        }
                     }
                 }
             }

@@ -13,7 +13,9 @@ namespace BmsDevice
             var server = new DeviceServer(Device.load(settings));
             server.start();
             server.start_modbus();
-            Console.WriteLine("BmsDevice: " + settings + ", TCP port " + server.port + ", Modbus port " + server.device.settings.modbus_port);
+            server.start_can();
+            Console.WriteLine("BmsDevice: " + settings + ", TCP port " + server.port + ", Modbus port " + server.device.settings.modbus_port
+                + ", CAN port " + server.device.settings.can_port);
             Thread.Sleep(Timeout.Infinite);
         }
     }
