@@ -10,11 +10,6 @@ namespace BmsHmi.Tests
 {
     public class AdaptHistoryTests
     {
-        static void call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
         [Fact]
         public void adapt_address_lists_the_bmu_records_and_sorts_by_column()
         {
@@ -24,7 +19,7 @@ namespace BmsHmi.Tests
             {
                 FrmAdapt.update_architecture(false);
                 frm.Show();
-                call(frm, "adapt_addr");          // what the poll thread runs after the confirmation
+                MessageBoxes.call(frm, "adapt_addr");          // what the poll thread runs after the confirmation
 
                 var lv = MessageBoxes.field<ListView>(frm, "lv_dev");
                 var rows = lv.Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray();
@@ -32,10 +27,10 @@ namespace BmsHmi.Tests
                 Assert.Contains("adapt address", link.device.log);
                 Assert.Equal(new[] { "自适应地址结束" }, boxes.texts);
 
-                call(frm, "lv_dev_ColumnClick", lv, new ColumnClickEventArgs(0));
-                call(frm, "lv_dev_ColumnClick", lv, new ColumnClickEventArgs(0));
+                MessageBoxes.call(frm, "lv_dev_ColumnClick", lv, new ColumnClickEventArgs(0));
+                MessageBoxes.call(frm, "lv_dev_ColumnClick", lv, new ColumnClickEventArgs(0));
                 Assert.Equal("2", lv.Items[0].Text);
-                call(frm, "lv_dev_ColumnClick", lv, new ColumnClickEventArgs(0));
+                MessageBoxes.call(frm, "lv_dev_ColumnClick", lv, new ColumnClickEventArgs(0));
                 Assert.Equal("1", lv.Items[0].Text);
             }
         }

@@ -56,8 +56,8 @@ namespace BmsHmi.Tests
                 Assert.Equal(0, FrmAdapt.update_architecture(false));
                 System.IntPtr handle = main.Handle;      // the window exists, as once shown
                 // one round of the poll thread's work, here on the test thread
-                call(main, "read_rtt_info", Globals.root_node.items[0]);
-                call(main, "table_lay_out_update", 0);
+                MessageBoxes.call(main, "read_rtt_info", Globals.root_node.items[0]);
+                MessageBoxes.call(main, "table_lay_out_update", 0);
 
                 Assert.Equal("105.7", MessageBoxes.field<Label>(main, "lab_total_volt_v").Text);
                 Assert.Equal("-12.5", MessageBoxes.field<Label>(main, "lab_cur_v").Text);
@@ -74,14 +74,9 @@ namespace BmsHmi.Tests
                 Assert.Equal(new[] { "确定校准时？", "时间校准成功" }, boxes.texts);
                 Assert.InRange((long)HSFomat.date_to_tick() - link.device.clock_tick, -2L, 2L);
 
-                call(main, "btn_quit_Click", null, null);
+                MessageBoxes.call(main, "btn_quit_Click", null, null);
                 Assert.False(link.device.rtt_on);
             }
-        }
-
-        static void call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
     }
 }

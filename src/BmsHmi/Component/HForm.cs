@@ -34,7 +34,6 @@ namespace BmsHmi.Component
             panel_top.BackColor = Color.FromArgb(29, 79, 125);
             panel_top.Dock = DockStyle.Top;
             panel_top.Controls.Add(btn_quit);
-            panel_top.MouseDown += drag_MouseDown;
             FormBorderStyle = FormBorderStyle.None;
             StartPosition = FormStartPosition.CenterScreen;
             Font = new Font("微软雅黑", 10F);
