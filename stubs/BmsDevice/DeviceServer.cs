@@ -75,7 +75,11 @@ namespace BmsDevice
             lock (clients) clients.ForEach(c => c.Close());
         }
 
-        void serve(TcpClient client)
+        /// <summary>
+        /// Reads the client until it closes, handing each new chunk with all that is still
+        /// unused to take.
+        /// </summary>
+        static void read_all(TcpClient client, Action<NetworkStream, List<byte>> take)
         {
             try
             {
@@ -86,17 +90,25 @@ namespace BmsDevice
                 while ((n = stream.Read(chunk, 0, chunk.Length)) > 0)
                 {
                     buf.AddRange(chunk.Take(n));
-                    List<byte> frame;
-                    while ((frame = take_frame(buf)) != null)
-                    {
-                        List<byte> reply = device.handle(frame);
-                        if (reply != null)
-                            stream.Write(reply.ToArray(), 0, reply.Count);
-                    }
+                    take(stream, buf);
                 }
             }
             catch (Exception) { }
             client.Close();
+        }
+
+        void serve(TcpClient client)
+        {
+            read_all(client, (stream, buf) =>
+            {
+                List<byte> frame;
+                while ((frame = take_frame(buf)) != null)
+                {
+                    List<byte> reply = device.handle(frame);
+                    if (reply != null)
+                        stream.Write(reply.ToArray(), 0, reply.Count);
+                }
+            });
         }
 
         /// <summary>
@@ -106,53 +118,44 @@ namespace BmsDevice
         /// </summary>
         void serve_can(TcpClient client)
         {
-            try
+            List<byte> hmi = new List<byte>();
+            read_all(client, (stream, records) =>
             {
-                NetworkStream stream = client.GetStream();
-                List<byte> records = new List<byte>(), hmi = new List<byte>();
-                byte[] chunk = new byte[4096];
-                int n;
-                while ((n = stream.Read(chunk, 0, chunk.Length)) > 0)
+                for (; records.Count >= 14; records.RemoveRange(0, 14))
                 {
-                    records.AddRange(chunk.Take(n));
-                    for (; records.Count >= 14; records.RemoveRange(0, 14))
+                    uint id = (uint)DataHelper.read_array_by_lt(records, 0, 4);
+                    List<byte> data = records.GetRange(6, Math.Min((int)records[5], 8));
+                    bool ext = (records[4] & 1) != 0, remote = (records[4] & 2) != 0;
+                    device.log.Add(string.Format("can {0:X8} {1}{2} [{3}]", id, ext ? "ext" : "std", remote ? " remote" : "", data.Count));
+                    if (!ext || remote)
+                        continue;
+                    List<byte> reply;
+                    uint reply_id;
+                    if ((id & 0xFF0000FF) == 0x180000A2)
                     {
-                        uint id = (uint)DataHelper.read_array_by_lt(records, 0, 4);
-                        List<byte> data = records.GetRange(6, Math.Min((int)records[5], 8));
-                        bool ext = (records[4] & 1) != 0, remote = (records[4] & 2) != 0;
-                        device.log.Add(string.Format("can {0:X8} {1}{2} [{3}]", id, ext ? "ext" : "std", remote ? " remote" : "", data.Count));
-                        if (!ext || remote)
+                        reply = data.Skip(4).Concat(data.Take(4)).ToList();
+                        reply_id = id + 1;
+                    }
+                    else
+                    {
+                        hmi.AddRange(data);
+                        List<byte> frame = take_frame(hmi);
+                        if (frame == null || (reply = device.handle(frame)) == null)
                             continue;
-                        List<byte> reply;
-                        uint reply_id;
-                        if ((id & 0xFF0000FF) == 0x180000A2)
-                        {
-                            reply = data.Skip(4).Concat(data.Take(4)).ToList();
-                            reply_id = id + 1;
-                        }
-                        else
-                        {
-                            hmi.AddRange(data);
-                            List<byte> frame = take_frame(hmi);
-                            if (frame == null || (reply = device.handle(frame)) == null)
-                                continue;
-                            reply_id = 0x1C00000Eu | (uint)(reply[3] & 0x0F);
-                        }
-                        for (int i = 0; i < reply.Count; i += 8)
-                        {
-                            List<byte> rec = new List<byte>();
-                            DataHelper.write_array_by_lt(rec, 0, reply_id, 4);
-                            rec.Add(1);
-                            rec.Add((byte)Math.Min(8, reply.Count - i));
-                            rec.AddRange(reply.Skip(i).Take(8));
-                            rec.AddRange(new byte[14 - rec.Count]);
-                            stream.Write(rec.ToArray(), 0, 14);
-                        }
+                        reply_id = 0x1C00000Eu | (uint)(reply[3] & 0x0F);
+                    }
+                    for (int i = 0; i < reply.Count; i += 8)
+                    {
+                        List<byte> rec = new List<byte>();
+                        DataHelper.write_array_by_lt(rec, 0, reply_id, 4);
+                        rec.Add(1);
+                        rec.Add((byte)Math.Min(8, reply.Count - i));
+                        rec.AddRange(reply.Skip(i).Take(8));
+                        rec.AddRange(new byte[14 - rec.Count]);
+                        stream.Write(rec.ToArray(), 0, 14);
                     }
                 }
-            }
-            catch (Exception) { }
-            client.Close();
+            });
         }
 
         /// <summary>
@@ -160,38 +163,28 @@ namespace BmsDevice
         /// </summary>
         void serve_modbus(TcpClient client)
         {
-            try
+            read_all(client, (stream, buf) =>
             {
-                NetworkStream stream = client.GetStream();
-                List<byte> buf = new List<byte>();
-                byte[] chunk = new byte[256];
-                int n;
-                while ((n = stream.Read(chunk, 0, chunk.Length)) > 0)
+                while (buf.Count >= 8)
                 {
-                    buf.AddRange(chunk.Take(n));
-                    while (buf.Count >= 8)
+                    List<byte> req = buf.GetRange(0, 8);
+                    if (DataHelper.crc16_calculate(req, false) != 0 || req[0] != device.settings.modbus_addr)
                     {
-                        List<byte> req = buf.GetRange(0, 8);
-                        if (DataHelper.crc16_calculate(req, false) != 0 || req[0] != device.settings.modbus_addr)
-                        {
-                            buf.RemoveAt(0);
-                            continue;
-                        }
-                        buf.RemoveRange(0, 8);
-                        int start = (int)DataHelper.read_array_by_bt(req, 2, 2), count = (int)DataHelper.read_array_by_bt(req, 4, 2);
-                        List<ushort> regs = device.settings.registers;
-                        List<byte> reply = new List<byte> { req[0], req[1], (byte)(count * 2) };
-                        for (int i = start; i < start + count; i++)
-                            DataHelper.write_array_by_bt(reply, reply.Count, i < regs.Count ? regs[i] : 0u, 2);
-                        if (req[1] != 3 && req[1] != 4)
-                            reply = new List<byte> { req[0], (byte)(req[1] | 0x80), 1 };
-                        DataHelper.crc16_calculate(reply, true);
-                        stream.Write(reply.ToArray(), 0, reply.Count);
+                        buf.RemoveAt(0);
+                        continue;
                     }
+                    buf.RemoveRange(0, 8);
+                    int start = (int)DataHelper.read_array_by_bt(req, 2, 2), count = (int)DataHelper.read_array_by_bt(req, 4, 2);
+                    List<ushort> regs = device.settings.registers;
+                    List<byte> reply = new List<byte> { req[0], req[1], (byte)(count * 2) };
+                    for (int i = start; i < start + count; i++)
+                        DataHelper.write_array_by_bt(reply, reply.Count, i < regs.Count ? regs[i] : 0u, 2);
+                    if (req[1] != 3 && req[1] != 4)
+                        reply = new List<byte> { req[0], (byte)(req[1] | 0x80), 1 };
+                    DataHelper.crc16_calculate(reply, true);
+                    stream.Write(reply.ToArray(), 0, reply.Count);
                 }
-            }
-            catch (Exception) { }
-            client.Close();
+            });
         }
 
         /// <summary>
