@@ -271,7 +271,7 @@ namespace MyHelper
         /// </summary>
         public void clone_changed_cfg(int dev, BmsJson src)
         {
-            foreach (var change in src.value_need_change[dev])
+            foreach (var change in src.value_need_change[dev].ToList())
             {
                 update_signal_value(dev, change.Key, change.Value);
             }

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using BmsHmi.Frm;
 using Common;
 using MyHelper;
@@ -67,26 +68,40 @@ namespace BmsHmi.Tests
         public void synced_edits_and_restore_defaults()
         {
             using (var link = new Link())
+            using (var boxes = new MessageBoxes())
             {
                 FrmAdapt.update_architecture(false);
                 LgcConfig.lgc_read_cfg_handler();
                 DevNode bmu0 = bcu.items[0], bmu1 = bcu.items[1];
-                bmu0.cfg.update_signal_value(0, "均衡开启压差", 55);
-                bmu1.cfg.clone_changed_cfg(0, bmu0.cfg);
+                using (var frm = new FrmConfig(Globals.cfg_tree_node))
+                {
+                    frm.Show();
+                    var tree = (TreeView)frm.Controls.Find("tree_dev", true)[0];
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    bmu0.cfg.update_signal_value(0, "均衡开启压差", 55);
+                    MessageBoxes.call(frm, "btn_sync_param_Click", null, null);
+                    tree.SelectedNode = tree.Nodes[0];
+                    bcu.cfg.update_signal_value(0, "总压过压阈值", 90);
+                    MessageBoxes.call(frm, "btn_sync_param_Click", null, null);
+                }
+                Assert.Equal(new[] { "同步配置完成", "同步配置完成" }, boxes.texts);
+                Assert.Equal(55m, bmu1.cfg.value_need_change[0]["均衡开启压差"]);
                 Assert.True(LgcConfig.lgc_write_cfg_handler());
                 LgcConfig.lgc_read_cfg_handler();
                 Assert.Equal("55", bmu1.cfg.get_show_value(0, "均衡开启压差"));
+                Assert.Equal("90.0", bcu.cfg.get_show_value(0, "总压过压阈值"));
 
                 Assert.True(LgcConfig.lgc_recover_cfg_handler("BME16B"));
                 LgcConfig.lgc_read_cfg_handler();
                 Assert.Equal("30", bmu0.cfg.get_show_value(0, "均衡开启压差"));
                 Assert.Equal("0", bmu0.cfg.get_show_value(0, "温度补偿2"));
-                Assert.Equal("87.6", bcu.cfg.get_show_value(0, "总压过压阈值"));
+                Assert.Equal("90.0", bcu.cfg.get_show_value(0, "总压过压阈值"));
                 Assert.Equal("2", bcu.cfg.get_show_value(0, "告警屏蔽"));   // 2 bits set
 
                 Assert.True(LgcConfig.lgc_recover_all_cfg_handler());
                 LgcConfig.lgc_read_cfg_handler();
                 Assert.Equal("0", bcu.cfg.get_show_value(0, "告警屏蔽"));
+                Assert.Equal("87.6", bcu.cfg.get_show_value(0, "总压过压阈值"));
             }
         }
     }
