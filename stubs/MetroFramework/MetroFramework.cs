@@ -6,21 +6,7 @@ namespace MetroFramework
 {
     public enum MetroColorStyle
     {
-        Default,
-        Black,
-        White,
-        Silver,
-        Blue,
-        Green,
-        Lime,
-        Teal,
-        Orange,
-        Brown,
-        Pink,
-        Magenta,
-        Purple,
-        Red,
-        Yellow
+        Blue
     }
 }
 

@@ -1,6 +1,7 @@
 /* Stand-in for a USB-serial adapter's modem lines: a pty made by socat has no DTR/RTS, so
  * Mono's SerialPort.Open fails on it. Preloaded (LD_PRELOAD), this answers the modem-line
- * ioctls that a pty refuses as an adapter would: lines set as asked, CTS/DSR/CD up. */
+ * ioctls that a pty refuses: a set request (TIOCMSET/BIS/BIC) succeeds and changes nothing, and
+ * TIOCMGET always reports DTR, RTS, CTS, DSR and CD up. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <errno.h>
