@@ -280,6 +280,8 @@ namespace BmsHmi
 
                         Thread.Sleep(1000);
                     }
+                    // Answered again: the next failure counts from the start.
+                    info_err_tick = 0;
                 }
                 Console.WriteLine("comm err"+info_err_tick.ToString());
             }
@@ -417,9 +419,9 @@ namespace BmsHmi
                 light_switch(tmp_info, this.lab_high_cell_volt_v, new List<string> { "单体过压" });
                 light_switch(tmp_info, this.lab_low_cell_volt_v, new List<string> { "单体欠压" });
                 light_switch(tmp_info, this.lab_high_temp_v, new List<string> { "均衡过温", "环境高温" , "单体过温"});
-                light_switch(tmp_info, this.lab_low_temp_v, new List<string> { "环境高温", "单体低温" });
-                light_switch(tmp_info, this.lab_high_temp_diff_v, new List<string> { "压差过大" });
-                light_switch(tmp_info, this.lab_high_volt_diff_v, new List<string> { "温差过大" });
+                light_switch(tmp_info, this.lab_low_temp_v, new List<string> { "环境低温", "单体低温" });
+                light_switch(tmp_info, this.lab_high_temp_diff_v, new List<string> { "温差过大" });
+                light_switch(tmp_info, this.lab_high_volt_diff_v, new List<string> { "压差过大" });
                 light_switch(tmp_info, this.lab_high_cur_v, new List<string> { "电流过大" });
                 light_switch(tmp_info, this.lab_soc_state_v, new List<string> { "SOC过低" });
 
@@ -430,7 +432,8 @@ namespace BmsHmi
                 light_switch(tmp_info, this.lab_low_iso_v, new List<string> { "绝缘漏电" });
                 light_switch(tmp_info, this.lab_adhsion_v, new List<string> { "继电器状态" });
                 light_switch(tmp_info, this.lab_sys_fault_v, new List<string> { "故障状态" });
-                light_switch(tmp_info, this.lab_high_temp_v, new List<string> { "单体过温", "MOS高温" , "环境高温" });
+                // The same light as above, so this list holds the balancing fault too.
+                light_switch(tmp_info, this.lab_high_temp_v, new List<string> { "单体过温", "MOS高温" , "环境高温", "均衡过温" });
                 light_switch(tmp_info, this.lab_bms_fault_v, new List<string> { "模拟前端故障", "均衡高温故障", "极限故障", "EEPROM状态", "RTC状态", "ADC状态", "SD卡状态", "以太网状态"});
                 light_switch(tmp_info, this.lab_self_define_v, new List<string> { "自定义故障1", "自定义故障2", "自定义故障3", 
                     "自定义故障4", "自定义故障5", "自定义故障6", "自定义故障7", "自定义故障8" });
@@ -478,9 +481,9 @@ namespace BmsHmi
         {
             if (main_task_handle != null)
             {
-                // main_task never returns normally, so a non-running status usually means it ended
-                // on an exception. A new task resumes polling within a second.
-                if(main_task_handle.Status!=TaskStatus.Running)
+                // main_task never returns normally, so a completed task ended on an exception. A
+                // new task resumes polling within a second; one still waiting to run is left alone.
+                if(main_task_handle.IsCompleted)
                 {
                     Console.WriteLine("main task stauts" + main_task_handle.Status.ToString());
                     main_task_handle = new Task(main_task);

@@ -285,6 +285,7 @@ namespace BmsHmi
                         Globals.message_show(this, "设备处于Boot模式，请使用Reboot软件升级",
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Information);
+                        Globals.hmi.close();
                         break;
                     }
                     else if (arch_result == 3)

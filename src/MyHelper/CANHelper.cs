@@ -486,10 +486,10 @@ namespace MyHelper
                         // reference to the first byte. For 100 that is 64 00 00 00.
                         byte[] s_br = uint64_to_byte(usb_2e_baudrate[(int)baud_rate], 4);
                         byte[] t_to = uint64_to_byte((ulong)100, 4);
-                        if (VCI_SetReference(can_param.dev_type, can_param.dev_idx, 0, 0, ref s_br[0]) != RES_OK ||
-                            VCI_SetReference(can_param.dev_type, can_param.dev_idx, 0, 4, ref t_to[0]) != RES_OK)
+                        if (VCI_SetReference(can_param.dev_type, can_param.dev_idx, can_param.chl_idx, 0, ref s_br[0]) != RES_OK ||
+                            VCI_SetReference(can_param.dev_type, can_param.dev_idx, can_param.chl_idx, 4, ref t_to[0]) != RES_OK)
                         {
-                            close();
+                            VCI_CloseDevice(can_param.dev_type, can_param.dev_idx);
                             return false;
                         }
                     }
@@ -501,6 +501,9 @@ namespace MyHelper
                         is_one_channel_open = is_open = true;
                         return true;
                     }
+                    // The device was opened here, so it is closed here: close() skips a channel
+                    // that never opened.
+                    VCI_CloseDevice(can_param.dev_type, can_param.dev_idx);
                 }
             }
             else
@@ -572,7 +575,7 @@ namespace MyHelper
                 // Clearing the shared flag makes the next open call VCI_OpenDevice again.
                 if (VCI_CloseDevice(can_param.dev_type, can_param.dev_idx) == RES_OK)
                 {
-                    is_one_channel_open = false;
+                    is_one_channel_open = is_open = false;
                     ret = true;
                 }
             }

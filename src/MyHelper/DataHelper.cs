@@ -96,14 +96,19 @@ namespace MyHelper
             return ((value >> bit) & 1) != 0;
         }
 
+        /// <summary>
+        /// A ulong has bits 0-63: a higher bit reads as clear and is never set, where a shift
+        /// would wrap onto a low bit.
+        /// </summary>
         public static bool get_bit(ulong value, int bit)
         {
-            return ((value >> bit) & 1) != 0;
+            return bit < 64 && ((value >> bit) & 1) != 0;
         }
 
         public static void set_bit(ref ulong value, int bit)
         {
-            value |= 1UL << bit;
+            if (bit < 64)
+                value |= 1UL << bit;
         }
 
         /// <summary>

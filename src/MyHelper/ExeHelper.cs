@@ -33,6 +33,7 @@ namespace MyHelper
             process.StartInfo.UseShellExecute = false;
             process.Start();
             process.WaitForExit();
+            process.Dispose();
         }
 
         public static string get_installed_app()

@@ -25,7 +25,8 @@ namespace MyHelper
             try
             {
                 string dir = Path.GetDirectoryName(path);
-                if (Directory.Exists(dir) && File.Exists(path))
+                // A bare file name has an empty folder part: the current folder.
+                if ((string.IsNullOrEmpty(dir) || Directory.Exists(dir)) && File.Exists(path))
                     return true;
                 else
                     return false;

@@ -182,7 +182,7 @@ namespace MyHelper
         /// <summary>
         /// Listens without sending. After about 5 ms without new bytes, the gathered bytes are
         /// accepted if their CRC checks to zero. Otherwise they are discarded and listening goes
-        /// on. timeout counts from entry, not from the last byte.
+        /// on. timeout counts from entry; the 5 ms count from the last byte.
         /// </summary>
         public bool hmi_monitor(byte rcv_dev_type, out List<byte> rcv_buf, uint timeout)
         {
@@ -202,11 +202,12 @@ namespace MyHelper
                 if (tmp_buf != null && tmp_buf.Count != 0)
                 {
                     idle_ms = 0;
+                    single_rcv_tick_ms = TimeHelper.get_ms_tick();
                     rcv_buf.AddRange(tmp_buf);
                 }
                 else
                 {
-                    idle_ms += TimeHelper.get_ms_tick() - single_rcv_tick_ms;
+                    idle_ms = TimeHelper.get_ms_tick() - single_rcv_tick_ms;
 
                     if (idle_ms >= 5)
                     {
@@ -228,8 +229,8 @@ namespace MyHelper
         }
 
         /// <summary>
-        /// Sends one framed request and waits for a matching reply. If the port is closed, it only
-        /// tries to reopen and returns that result, with rcv_buf null and nothing sent. On success
+        /// Sends one framed request and waits for a matching reply. If the port is closed, it first
+        /// tries to reopen it and returns false with rcv_buf null when that fails. On success
         /// rcv_buf holds only the payload (6 header and 2 CRC bytes removed) and cur_dev_addr is
         /// taken from the reply.
         /// </summary>
@@ -239,9 +240,9 @@ namespace MyHelper
             bool result = false;
             rcv_buf = null;
 
-            if (port.is_open == false)
+            if (port.is_open == false && port.reopen() == false)
             {
-                return port.reopen();
+                return false;
             }
 
             long last_tick = TimeHelper.get_ms_tick();
@@ -262,14 +263,14 @@ namespace MyHelper
                 long rcv_tick_ms = 0;
                 while (rcv_tick_ms < timeout)
                 {
-                    uint tmp_id = (uint)timeout;
-                    if (hmi.comm_type == CommType.kCommType_CAN)
+                    uint tmp_id = 100;
+                    if (comm_type == CommType.kCommType_CAN)
                     {
                         tmp_id = HMI_CAN_ID | rcv_dev_type;
                     }
-                    // For TCP, 100 is the longest wait in 1 ms steps. For UART the argument is
-                    // ignored.
-                    List<byte> tmp_buf = port.receive(100);
+                    // For TCP, 100 is the longest wait in 1 ms steps; CAN gets the reply id. For
+                    // UART the argument is ignored.
+                    List<byte> tmp_buf = port.receive(tmp_id);
                     if (tmp_buf != null && tmp_buf.Count != 0)
                     {
                         // The wait restarts whenever bytes arrive, so timeout bounds the silence

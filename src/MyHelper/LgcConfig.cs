@@ -124,10 +124,10 @@ namespace MyHelper
 
                 foreach (DevNode bcu in bms.items)
                 {
-                    // The first BMU-level child found directly under a BMS ends the whole walk
-                    // with success, including the BMS nodes that remain.
+                    // A BMU-level child directly under a BMS is skipped; the walk goes on with
+                    // the remaining nodes.
                     if (bcu.dev_level == DevLevel.kDevLevel_BMU)
-                        return true;
+                        continue;
 
                     if (!lgc_read_cfg(bcu))
                         return false;
@@ -219,7 +219,8 @@ namespace MyHelper
         public static bool lgc_load_cfg(JsonHelper js, BmsJson item)
         {
             bool ret = lgc_check_cfg_handle(js);
-            if (ret)
+            // A node without a cfg has nothing to load.
+            if (ret && item != null)
             {
                 string devType = item.format.dev_type;
 
@@ -272,6 +273,8 @@ namespace MyHelper
 
         public static void lgc_check_cfg(JsonHelper js, BmsJson item)
         {
+            if (item == null)
+                return;
             string devType = item.format.dev_type;
 
             for (int i = 0; i < item.format.save_data.Count; i++)
@@ -289,8 +292,8 @@ namespace MyHelper
 
         /// <summary>
         /// Sums only the first BMS, its first BCU and that BCU's first BMU, the same nodes export
-        /// covers. The check passes when "check" equals sum * 123 - 654321, or the fixed value
-        /// tested below. For example, a sum of 10000 requires 575679.
+        /// covers. The check passes when "check" equals sum * 123 - 654321. For example, a sum of
+        /// 10000 requires 575679.
         /// </summary>
         public static bool lgc_check_cfg_handle(JsonHelper js)
         {
@@ -321,7 +324,7 @@ namespace MyHelper
             }
 
             if (js.get_value("check", ref check_flag) &&
-                (check_flag == 201901010000 || (check_sum * 123 - 654321) == check_flag))
+                (check_sum * 123 - 654321) == check_flag)
             {
                 return true;
             }
@@ -330,10 +333,13 @@ namespace MyHelper
         }
 
         /// <summary>
-        /// Writes raw values keyed by dev_model and adds each one to check_sum.
+        /// Writes raw values keyed by dev_model and adds each one to check_sum. A node without a
+        /// cfg writes nothing, as the import check then sums nothing for it.
         /// </summary>
         private static void lgc_export_cfg(JsonHelper js, DevNode node)
         {
+            if (node.cfg == null)
+                return;
             string devModel = node.dev_model;
 
             for (int i = 0; i < node.cfg.format.save_data.Count; i++)

@@ -173,7 +173,7 @@ namespace MyHelper
 
         /// <summary>
         /// Sends the same short frame 5000 times, waits 100 ms, then runs a serial search at
-        /// address 0 and returns the first device found.
+        /// address 0 and returns the first device found, null when none answers.
         /// </summary>
         public async static Task<DevBootInfo> force_search_device(byte dev_type)
         {
@@ -189,7 +189,7 @@ namespace MyHelper
             k1.self_addr = 0;
             var task = await node_search_device(k1, new BootMode(BootLoadMode.Serial, BootJumpMode.Immediately));
             ret = task;
-            return ret[0];
+            return ret?.FirstOrDefault();
         }
 
         /// <summary>
@@ -463,6 +463,8 @@ namespace MyHelper
                 Console.WriteLine("数据包" + (i + 1));
             }
             Thread.Sleep(200);
+            // The finish payload is the current time as a 4-byte tick, as in update_device.
+            DataHelper.write_array_by_lt(snd_buf, 0, HSFomat.date_to_tick(), 4);
             // Type 2 results are read per parent as a bit mask, in the same way as in
             // update_device.
             if (dev_info[0].dev_type == 2)

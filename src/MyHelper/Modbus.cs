@@ -61,6 +61,8 @@ namespace MyHelper
                         }
                         modbus_handler(val_buf);
                     }
+                    // The frame is handled once; the next one starts from an empty buffer.
+                    rcv_buf = new List<byte>();
                 }
                 System.Threading.Thread.Sleep(1);
             }

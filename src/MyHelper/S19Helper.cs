@@ -91,7 +91,8 @@ namespace MyHelper
             uint prev_addr = UInt32.MaxValue;
             List<byte> pd = null;
 
-            StreamReader file_hd = new StreamReader(path);
+            // Read whole first, so a line that makes the parsing below throw leaves no file open.
+            StreamReader file_hd = new StreamReader(new MemoryStream(File.ReadAllBytes(path)));
 
             while ((str_each_line = file_hd.ReadLine()) != null)
             {
@@ -153,6 +154,12 @@ namespace MyHelper
                 firmware_len = firmware_len + each_len;
             }
 
+            // A file without data records gives no packet at all.
+            if (pd == null)
+            {
+                file_hd.Close();
+                return false;
+            }
             firmware_crc = DataHelper.crc16_calculate(firmware_content, true);
             // 1000 data bytes give 1002, the length sent with the erase command.
             firmware_len = firmware_len + 2;                                            //最后需要加入crc
@@ -181,6 +188,7 @@ namespace MyHelper
                 DataHelper.write_array_by_lt(pd, 4, 0x000a, 2);
                 DataHelper.write_array_by_lt(pd, 6, (uint)firmware_crc, 2);
                 DataHelper.crc16_calculate(pd, true);
+                pack_total_length += pd.Count;
                 packs.Add(pd);
             }
             file_hd.Close();

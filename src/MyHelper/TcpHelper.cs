@@ -10,8 +10,8 @@ using System.Threading;
 namespace MyHelper
 {
     /// <summary>
-    /// CommPort over a TCP socket. The param of sync_send is ignored, and clean_rcv_buf does
-    /// nothing.
+    /// CommPort over a TCP socket. The param of sync_send is ignored, and clean_rcv_buf drops
+    /// the bytes that no receive call has taken yet.
     /// </summary>
     class TcpHelper : CommPort
     {
@@ -83,7 +83,7 @@ namespace MyHelper
         /// </summary>
         public override bool reopen()
         {
-            if(socket.Connected == false)
+            if(socket == null || socket.Connected == false)
             {
                 close();
                 socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
@@ -111,8 +111,12 @@ namespace MyHelper
             {
                 if (socket != null)
                 {
-                    socket.Shutdown(SocketShutdown.Both);
-                    socket.Disconnect(true);
+                    // An unconnected socket refuses Shutdown, and it still has to be closed.
+                    if (socket.Connected)
+                    {
+                        socket.Shutdown(SocketShutdown.Both);
+                        socket.Disconnect(true);
+                    }
                     socket.Close();
                     socket = null;
                 }
@@ -121,24 +125,32 @@ namespace MyHelper
             {
 
             }
+            is_open = false;
 
             return true;
         }
 
         public override bool clean_rcv_buf()
         {
+            lock (rcv_lock)
+            {
+                rcv_buf = null;
+            }
             return true;
         }
-        bool rcv_finish = false;
+        /// <summary>
+        /// Set while a BeginReceive is pending; its bytes wait in rcv_buf until a receive call
+        /// takes them, so bytes that arrive between two calls are kept.
+        /// </summary>
+        bool rcv_pending = false;
+        readonly object rcv_lock = new object();
         /// <summary>
         /// param is the longest wait in 1 ms steps. The method returns null when nothing arrived in
-        /// that time, and at most 4096 bytes per call.
+        /// that time, and what arrived since the last call otherwise.
         /// </summary>
         public override List<byte> receive(object param)
         {
             int cnt = 0;
-            rcv_buf = null;
-            rcv_finish = false;
             byte[] container = new byte[4096];
 
             if (socket.Connected)
@@ -146,32 +158,40 @@ namespace MyHelper
                 try
                 {
                     //开始接收数据
-                    socket.BeginReceive(container, 0, container.Length, SocketFlags.None, asyncResult =>
+                    if (rcv_pending == false)
                     {
-
-                        try
+                        rcv_pending = true;
+                        Socket rcv_socket = socket;
+                        rcv_socket.BeginReceive(container, 0, container.Length, SocketFlags.None, asyncResult =>
                         {
-                            int length = socket.EndReceive(asyncResult);
-                            if (length > 0)
+
+                            try
                             {
-                                rcv_buf = container.Take(length).ToList();
-                                rcv_finish = true;
+                                int length = rcv_socket.EndReceive(asyncResult);
+                                if (length > 0)
+                                {
+                                    lock (rcv_lock)
+                                    {
+                                        rcv_buf = (rcv_buf ?? new List<byte>()).Concat(container.Take(length)).ToList();
+                                    }
+                                }
                             }
-                        }
-                        catch (Exception e)
-                        {
+                            catch (Exception e)
+                            {
 
-                        }
-                    }, null);
+                            }
+                            rcv_pending = false;
+                        }, null);
+                    }
                 }
                 catch (Exception e)
                 {
-
+                    rcv_pending = false;
                 }
 
                 // Convert.ToInt32(null) is 0, so a null param means no wait at all.
                 int max_cnt = Convert.ToInt32(param);
-                while (rcv_finish == false && cnt++ < max_cnt)
+                while (rcv_buf == null && cnt++ < max_cnt)
                 {
                     System.Threading.Thread.Sleep(1);
                 }
@@ -179,8 +199,12 @@ namespace MyHelper
                 Console.WriteLine("max cnt:" + max_cnt.ToString() + ",cnt:" + cnt.ToString());
             }
 
-
-            return rcv_buf;
+            lock (rcv_lock)
+            {
+                List<byte> buf = rcv_buf;
+                rcv_buf = null;
+                return buf;
+            }
         }
 
         /// <summary>

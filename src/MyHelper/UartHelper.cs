@@ -41,13 +41,17 @@ namespace MyHelper
 
         public override bool clean_rcv_buf()
         {
-            port.DiscardInBuffer();
-            port.DiscardOutBuffer();
+            if (port != null && port.IsOpen)
+            {
+                port.DiscardInBuffer();
+                port.DiscardOutBuffer();
+            }
             return true;
         }
 
         /// <summary>
-        /// Returns true also when the port is already open. On failure port becomes null.
+        /// Returns true also when the port is already open, false when there is no port. On failure
+        /// port becomes null.
         /// </summary>
         public override bool reopen()
         {
@@ -56,7 +60,7 @@ namespace MyHelper
             {
                 if (port != null && port.IsOpen == false)
                     port.Open();
-                result = true;
+                result = is_open = port != null && port.IsOpen;
             }
             catch (Exception e)
             {
@@ -123,7 +127,8 @@ namespace MyHelper
                     if (rcv_len != 0)
                     {
                         byte[] tmp_rcv_buf = new byte[rcv_len];
-                        port.Read(tmp_rcv_buf, 0, rcv_len);
+                        // Read may return fewer bytes than BytesToRead said.
+                        Array.Resize(ref tmp_rcv_buf, port.Read(tmp_rcv_buf, 0, rcv_len));
                         result = new List<byte>();
                         result.AddRange(tmp_rcv_buf);
                     }

@@ -18,8 +18,12 @@ namespace BmsHmi.Tests
             using (var link = new Link())
             {
                 FrmAdapt.update_architecture(false);
+                // a second top node after one whose children are BMUs is read too
+                var second = new DevNode(bcu.product_num, 0, 0, 0) { cfg = CoreTests.load("BCU/BCE1B/cfg_format_V1.0.json", bcu.product_num) };
+                Globals.root_node.items.Add(second);
                 Assert.True(LgcConfig.lgc_read_cfg_handler());
                 Assert.Equal("3650", bcu.cfg.get_show_value(0, "单体过压阈值"));
+                Assert.Equal("3650", second.cfg.get_show_value(0, "单体过压阈值"));
                 Assert.Equal("-1", bcu.items[1].cfg.get_show_value(0, "温度补偿3"));
 
                 bcu.cfg.update_signal_value(0, "单体过压阈值", 3700);
@@ -37,6 +41,12 @@ namespace BmsHmi.Tests
                 Assert.Equal("使能", bcu.cfg.get_show_value(0, "蜂鸣器"));
                 Assert.Equal("4", bcu.items[1].cfg.get_show_value(0, "温度补偿3"));
                 Assert.Equal("1", bcu.items[0].cfg.get_show_value(0, "温度补偿2"));
+
+                // a request on a closed link opens it again and is made
+                Globals.hmi.close();
+                Assert.False(Globals.hmi.is_open());
+                Assert.True(LgcConfig.lgc_read_cfg_handler());
+                Assert.Equal("3700", bcu.cfg.get_show_value(0, "单体过压阈值"));
             }
         }
 
@@ -60,7 +70,17 @@ namespace BmsHmi.Tests
                 File.WriteAllText(path, File.ReadAllText(path).Replace("\"均衡开启压差\": 30.0", "\"均衡开启压差\": 40.0"));
                 Assert.False(LgcConfig.lgc_load_all_cfg_handler(new JsonHelper(path)));
                 Assert.False(LgcConfig.lgc_load_cfg(new JsonHelper(path), bcu.cfg));
+                // no fixed check value lets a changed file through
+                var master = new JsonHelper(path);
+                master.set_value("check", 201901010000m);
+                Assert.False(LgcConfig.lgc_load_all_cfg_handler(master));
                 Assert.False(LgcConfig.has_changed_cfg());
+
+                bcu.items[0].cfg = null;        // a node without a cfg is skipped both ways
+                js = new JsonHelper(path, true);
+                LgcConfig.lgc_export_all_cfg_handler(js);
+                js.save();
+                Assert.True(LgcConfig.lgc_load_all_cfg_handler(new JsonHelper(path)));
             }
         }
 
@@ -84,6 +104,7 @@ namespace BmsHmi.Tests
                     bcu.cfg.update_signal_value(0, "总压过压阈值", 90);
                     MessageBoxes.call(frm, "btn_sync_param_Click", null, null);
                 }
+                Assert.Null(Globals.hmi_req);       // the read its opening queued left with it
                 Assert.Equal(new[] { "同步配置完成", "同步配置完成" }, boxes.texts);
                 Assert.Equal(55m, bmu1.cfg.value_need_change[0]["均衡开启压差"]);
                 Assert.True(LgcConfig.lgc_write_cfg_handler());

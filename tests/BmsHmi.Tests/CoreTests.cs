@@ -10,7 +10,7 @@ namespace BmsHmi.Tests
 {
     public class CoreTests
     {
-        static BmsJson load(string rel, ushort product)
+        internal static BmsJson load(string rel, ushort product)
         {
             return new BmsJson(product, 0, JsonHelper.pre_handle(File.ReadAllText(Path.Combine("preference", rel))));
         }
@@ -118,6 +118,13 @@ namespace BmsHmi.Tests
             Assert.Equal(0x1Fu, s19.get_firmware_data(0x101F, 1));
             // the image CRC follows the data of the last packet
             Assert.Equal((ulong)s19.firmware_crc, DataHelper.read_array_by_lt(s19.packs[2], 10, 2));
+            // a full last packet leaves the image CRC a packet of its own, counted too
+            File.WriteAllLines(path, lines.Take(3));
+            s19 = new S19Helper(path, 40);
+            Assert.Equal(new[] { 40, 10 }, s19.packs.Select(p => p.Count).ToArray());
+            Assert.Equal(50, s19.pack_total_length);
+            File.WriteAllLines(path, lines.Take(1));      // no data record
+            Assert.Throws<System.Exception>(() => new S19Helper(path, 40));
 
             lines[2] = lines[2].Substring(0, lines[2].Length - 2) + "00";
             File.WriteAllLines(path, lines);

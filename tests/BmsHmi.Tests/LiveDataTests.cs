@@ -47,9 +47,32 @@ namespace BmsHmi.Tests
         }
 
         [Fact]
+        public void tcp_bytes_arriving_between_two_receives_are_kept()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var tcp = new TcpHelper("127.0.0.1", ((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
+            using (var peer = listener.AcceptTcpClient())
+            {
+                Assert.Null(tcp.receive(0));
+                peer.GetStream().Write(new byte[] { 1, 2, 3 }, 0, 3);
+                System.Threading.Thread.Sleep(100);
+                Assert.Equal(new byte[] { 1, 2, 3 }, tcp.receive(200));
+            }
+            tcp.close();
+            Assert.False(tcp.is_open);
+            listener.Stop();
+        }
+
+        [Fact]
         public void main_window_shows_the_polled_values_and_sets_the_clock()
         {
-            using (var link = new Link())
+            using (var link = new Link(s =>
+            {
+                s.top.info["压差过大"] = 1;
+                s.top.info["环境高温"] = 2;
+                s.top.info["均衡过温"] = 3;
+            }))
             using (var boxes = new MessageBoxes(DialogResult.Yes))
             using (var main = new FrmMain())
             {
@@ -67,6 +90,18 @@ namespace BmsHmi.Tests
                 Assert.Equal("3298", Globals.root_node.items[0].items[0].info.get_show_value(0, "单体电压1"));
                 string csv = File.ReadAllLines(Path.Combine(FileHelper.get_cur_path(), "data", System.DateTime.Now.ToLongDateString(), "BCU", "BCE1B", "BCE1B.csv")).Last();
                 Assert.Contains(",105.7,-12.5,56.20,", csv);
+                var lights = MessageBoxes.field<System.Drawing.Bitmap[]>(main, "light_list");
+                Assert.Same(lights[1], MessageBoxes.field<Label>(main, "lab_high_volt_diff_v").Image);
+                Assert.Same(lights[0], MessageBoxes.field<Label>(main, "lab_high_temp_diff_v").Image);
+                Assert.Same(lights[0], MessageBoxes.field<Label>(main, "lab_low_temp_v").Image);
+                Assert.Same(lights[3], MessageBoxes.field<Label>(main, "lab_high_temp_v").Image);
+
+                // three failed polls in a row start the blocking retry; once it is answered, one
+                // more failure does not start it again
+                var absent = new DevNode(258, 16, 8, 0) { self_addr = 9 };
+                for (int i = 0; i < 4; i++)
+                    MessageBoxes.call(main, "read_rtt_info", absent);
+                Assert.Single(link.device.log, l => l == string.Format("0F FF {0:X2} [1]", (int)HmiMainCmd.Info << 4 | (int)HmiInfoSubCmd.ControlRtt));
 
                 MessageBoxes.field<ToolStripMenuItem>(main, "btn_time_adjust").PerformClick();
                 Globals.hmi_req();

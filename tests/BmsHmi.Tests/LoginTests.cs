@@ -47,6 +47,30 @@ namespace BmsHmi.Tests
         }
 
         [Fact]
+        public void boot_mode_device_is_reported_and_the_link_closed()
+        {
+            string saved = File.ReadAllText(login_file);
+            try
+            {
+                using (var link = new Link(s => s.boot_mode = true))
+                using (var boxes = new MessageBoxes())
+                using (var login = new frm_login())
+                {
+                    login.Show();
+                    MessageBoxes.field<ComboBox>(login, "cbx_comm_type").SelectedIndex = 1;
+                    MessageBoxes.field<Control>(login, "txt_port_num").Text = link.server.port.ToString();
+                    MessageBoxes.call(login, "btn_connect_Click", null, null);
+                    Assert.Equal(new[] { "设备处于Boot模式，请使用Reboot软件升级" }, boxes.texts);
+                    Assert.False(Globals.hmi.is_open());
+                }
+            }
+            finally
+            {
+                File.WriteAllText(login_file, saved);
+            }
+        }
+
+        [Fact]
         public void missing_login_json_warns_and_ends_the_dialog()
         {
             string saved = File.ReadAllText(login_file);

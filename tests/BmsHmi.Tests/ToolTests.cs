@@ -111,7 +111,12 @@ namespace BmsHmi.Tests
                 Assert.Null(Globals.hmi_req);
                 code.Text = "XYZ987654321";
                 field<Button>(tool, "btn_write_code").PerformClick();
-                run_queued();
+                // the poll thread runs the write; the reply reaches the box on the UI thread
+                System.Threading.Tasks.Task.Run(() => Globals.hmi_req()).Wait();
+                code.Text = "";
+                Link.pump_until(() => code.Text != "");
+                Assert.Null(Globals.hmi_req);
+                Assert.Equal("XYZ987654321", code.Text);
                 Assert.Equal("XYZ987654321", link.device.settings.code);
                 Assert.Equal(new[] { "编码读取成功", "编码长度错误", "编码写入成功" }, boxes.texts);
             }
@@ -139,6 +144,24 @@ namespace BmsHmi.Tests
                     Assert.Equal("25.1", format.get_show_value(0, "温度1"));
                     Assert.Equal("56.20", format.get_show_value(0, "SOC"));
                     Assert.Equal("运行", format.get_show_value(0, "运行状态"));
+
+                    // the tool box's page: a start address typed past the last register stops
+                    // there, and a quick reconnect leaves one poll loop
+                    using (var tool = new FrmTool())
+                    {
+                        tool.Show();
+                        field<ComboBox>(tool, "cbx_com_port").Text = "/dev/ttyUSB7";
+                        var start = field<NumericUpDown>(tool, "num_start_addr");
+                        start.Text = "70000";
+                        MessageBoxes.call(start, "ValidateEditText");      // as when the box loses focus
+                        MessageBoxes.call(tool, "btn_connect_Click", null, null);
+                        Assert.Equal((ushort)65535, field<ushort>(tool, "start_addr"));
+                        var first = field<System.Threading.Tasks.Task>(tool, "modbus_task");
+                        MessageBoxes.call(tool, "btn_connect_Click", null, null);
+                        MessageBoxes.call(tool, "btn_connect_Click", null, null);
+                        Assert.True(first.Wait(2500));
+                        MessageBoxes.call(tool, "btn_connect_Click", null, null);
+                    }
                 }
                 finally
                 {

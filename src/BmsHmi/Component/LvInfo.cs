@@ -500,7 +500,8 @@ namespace BmsHmi.Component
             UInt64 value = 0;
             List<ulong> data = new List<ulong>();
             data.Add((UInt64)data_item.show_item[this.cur_dev_idx][idx].raw_value);
-            new HChkForm(name, data, item).ShowDialog();
+            using (HChkForm frm = new HChkForm(name, data, item))
+                frm.ShowDialog();
             if (data.Count > 1)
             {
                 this.refresh_subitem(this.cur_subitem, this.cur_dev_idx, cur_tag, data[1].ToString(), data[0]);

@@ -23,6 +23,7 @@ namespace BmsHmi.Component
             // Ticks run on the UI thread only after the constructor returns, so the list is filled
             // below before the first value refresh.
             timer.Start();
+            Disposed += (s, e) => timer.Dispose();
             lv_info.data_item = item;
             lv_info.farther_frm = this;
             lv_info.refresh_listview(0);

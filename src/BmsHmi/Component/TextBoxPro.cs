@@ -81,6 +81,7 @@ namespace BmsHmi.Component
                     ControlPaint.DrawBorder(g, rect, borderColor, ButtonBorderStyle.Solid);//绘制新的边框
                     // A result of 1 tells the caller the message was handled.
                     message.Result = (IntPtr)1;
+                    g.Dispose();
                     // Every DC taken with GetDCEx has to be given back, so this runs after
                     // drawing.
                     ReleaseDC(message.HWnd, hdc);

@@ -312,6 +312,11 @@ namespace BmsHmi.Frm
             {
                 components.Dispose();
             }
+            // A request queued for this window and not yet run would reach a disposed form.
+            Globals.hmi_req -= read_cfg_param;
+            Globals.hmi_req -= write_cfg_param;
+            Globals.hmi_req -= recovery_param;
+            Globals.hmi_req -= recovery_all_param;
             base.Dispose(disposing);
         }
         #region Windows 窗体设计器生成的代码

@@ -837,7 +837,7 @@ namespace BmsHmi.Frm
             // 
             this.num_start_addr.Location = new System.Drawing.Point(111, 112);
             this.num_start_addr.Maximum = new decimal(new int[] {
-            100000,
+            65535,
             0,
             0,
             0});

@@ -115,8 +115,8 @@ namespace BmsHmi.Frm
             (sender as Button).Enabled = false;
 
             test_data_update();
-            Globals.hmi_req += write_test_data;
             test_dev_addr = Convert.ToByte((sender as Button).Tag);
+            Globals.hmi_req += write_test_data;
             (sender as Button).Enabled = true;
         }
 
@@ -231,14 +231,14 @@ namespace BmsHmi.Frm
 
             //将回复的编码显示
             res = Globals.hmi.hmi_sync_request(Globals.dev_type, Convert.ToByte(num_code_dev_addr.Value - 1), HmiMainCmd.Test, (byte)HmiSubCmd.Test.Code, code_serial, out rcv_buf, 500);
-            // The device's reply is shown back in txt_code.
-            if (res == true)
-            {
-                txt_code.Text = Encoding.ASCII.GetString(rcv_buf.ToArray());
-            }
 
             BeginInvoke(new Action(() =>
             {
+                // The device's reply is shown back in txt_code.
+                if (res == true)
+                {
+                    txt_code.Text = Encoding.ASCII.GetString(rcv_buf.ToArray());
+                }
                 Globals.message_show(res, "编码写入");
             }));
 

@@ -54,8 +54,7 @@ namespace BmsHmi.Frm
                         grp_modbus.Enabled = false;
                         fun_code = Convert.ToByte(num_fun_code.Value);
                         reg_num = Convert.ToUInt16(num_reg_num.Value);
-                        // num_start_addr allows up to 100000, but Convert.ToUInt16 throws
-                        // OverflowException above 65535.
+                        // num_start_addr stops at 65535, the last register address.
                         start_addr = Convert.ToUInt16(num_start_addr.Value);
                         modbus_task = new Task(tool_task_poll);
                         modbus_task.Start();
@@ -92,10 +91,12 @@ namespace BmsHmi.Frm
         private void tool_task_poll()
         {
             // One request per second until disconnect; modbus is checked again only after each
-            // sleep.
-            while (modbus != null)
+            // sleep. The loop keeps to the link it started on, so a reconnect starts a new loop
+            // and this one ends.
+            MyHelper.Modbus link = modbus;
+            while (link != null && link == modbus)
             {
-                modbus.modbus_request(fun_code, start_addr, reg_num);
+                link.modbus_request(fun_code, start_addr, reg_num);
 
                 System.Threading.Thread.Sleep(1000);
             }
@@ -130,6 +131,7 @@ namespace BmsHmi.Frm
                     modbus_frm.Show();
                 }                
             }
+            open.Dispose();
         }
         
     }

@@ -34,7 +34,7 @@ namespace BmsHmi.Frm
             Common.Globals.lang.frm_lang_convert(this);
             new Task(reqBootBeat).Start();
         }
-        bool is_beat = true, is_beat_task_run = true;
+        volatile bool is_beat = true, is_beat_task_run = true;
         void reqBootBeat()
         {
             // Runs until quit clears is_beat_task_run. While is_beat is false, the loop waits
