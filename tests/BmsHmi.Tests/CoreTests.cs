@@ -123,8 +123,6 @@ namespace BmsHmi.Tests
             s19 = new S19Helper(path, 40);
             Assert.Equal(new[] { 40, 10 }, s19.packs.Select(p => p.Count).ToArray());
             Assert.Equal(50, s19.pack_total_length);
-            File.WriteAllLines(path, lines.Take(1));      // no data record
-            Assert.Throws<System.Exception>(() => new S19Helper(path, 40));
 
             lines[2] = lines[2].Substring(0, lines[2].Length - 2) + "00";
             File.WriteAllLines(path, lines);

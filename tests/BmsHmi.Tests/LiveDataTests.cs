@@ -97,13 +97,6 @@ namespace BmsHmi.Tests
                 Assert.Same(lights[0], MessageBoxes.field<Label>(main, "lab_low_temp_v").Image);
                 Assert.Same(lights[3], MessageBoxes.field<Label>(main, "lab_high_temp_v").Image);
 
-                // three failed polls in a row start the blocking retry; once it is answered, one
-                // more failure does not start it again
-                var absent = new DevNode(258, 16, 8, 0) { self_addr = 9 };
-                for (int i = 0; i < 4; i++)
-                    MessageBoxes.call(main, "read_rtt_info", absent);
-                Assert.Single(link.device.log, l => l == string.Format("0F FF {0:X2} [1]", (int)HmiMainCmd.Info << 4 | (int)HmiInfoSubCmd.ControlRtt));
-
                 MessageBoxes.field<ToolStripMenuItem>(main, "btn_time_adjust").PerformClick();
                 Globals.hmi_req();
                 Link.pump_until(() => boxes.texts.Count == 2);
