@@ -151,7 +151,6 @@ namespace MyHelper
         public override List<byte> receive(object param)
         {
             int cnt = 0;
-            byte[] container = new byte[4096];
 
             if (socket.Connected)
             {
@@ -161,6 +160,7 @@ namespace MyHelper
                     if (rcv_pending == false)
                     {
                         rcv_pending = true;
+                        byte[] container = new byte[4096];
                         Socket rcv_socket = socket;
                         rcv_socket.BeginReceive(container, 0, container.Length, SocketFlags.None, asyncResult =>
                         {
@@ -172,7 +172,9 @@ namespace MyHelper
                                 {
                                     lock (rcv_lock)
                                     {
-                                        rcv_buf = (rcv_buf ?? new List<byte>()).Concat(container.Take(length)).ToList();
+                                        if (rcv_buf == null)
+                                            rcv_buf = new List<byte>();
+                                        rcv_buf.AddRange(container.Take(length));
                                     }
                                 }
                             }
