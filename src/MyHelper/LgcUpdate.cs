@@ -15,7 +15,7 @@ namespace MyHelper
     class LgcUpdate
     {
         /// <summary>
-        /// Asks one node for the devices behind it with Boot subcommand 1. Returns null when the
+        /// Asks one node for the devices behind it with the Reboot subcommand. Returns null when the
         /// request fails, and an empty list when the reply is empty.
         /// </summary>
         public static async Task<List<DevBootInfo>> node_search_device(DevNode node, BootMode mode)
@@ -38,9 +38,9 @@ namespace MyHelper
             DataHelper.write_array_by_lt(snd_buf, snd_buf.Count, (uint)mode.jump_mode | (uint)((byte)mode.load_mode << 2), 2);
             List<DevBootInfo> dev_info = null;
             // The blocking request runs on a pool thread so the awaiting caller is not held up.
-            var task = await Task.Run(() =>
+            return await Task.Run(() =>
             {
-                if (Globals.hmi.hmi_sync_request(node.dev_type, node.self_addr, HmiMainCmd.Boot, 1, snd_buf, out rcv_buf, timeout: 2000))
+                if (Globals.hmi.hmi_sync_request(node.dev_type, node.self_addr, HmiMainCmd.Boot, (byte)BootSubCmd.Reboot, snd_buf, out rcv_buf, timeout: 2000))
                 {
                     int i = 0;
                     dev_info = new List<DevBootInfo>();
@@ -57,13 +57,13 @@ namespace MyHelper
                         each_dev.dev_addr_show = bmu_addr_head + (each_dev.dev_addr + 1).ToString();
                         each_dev.dev_name = DevNumber.get_dev_model((Int32)DataHelper.read_array_by_lt(rcv_buf, i + 3, 2));
 
-                        ulong x = DataHelper.read_array_by_lt(rcv_buf, i + 1, 2);
-                        each_dev.boot_ver = HSFomat.convert_boot_version((ushort)x);
-                        ulong y = DataHelper.read_array_by_lt(rcv_buf, i + 5, 4);
-                        each_dev.last_update_time = HSFomat.tick_to_date((UInt32)y, time_format: "yyyy/MM/dd HH:mm:ss");
+                        ulong raw_boot_ver = DataHelper.read_array_by_lt(rcv_buf, i + 1, 2);
+                        each_dev.boot_ver = HSFomat.convert_boot_version((ushort)raw_boot_ver);
+                        ulong update_tick = DataHelper.read_array_by_lt(rcv_buf, i + 5, 4);
+                        each_dev.last_update_time = HSFomat.tick_to_date((UInt32)update_tick, time_format: "yyyy/MM/dd HH:mm:ss");
                         // The language index picks the text: 0 gives the Chinese string, 1 the
                         // English one.
-                        each_dev.status = new List<string> { "正常", "Normal" }[(int)Globals.lang.lang];
+                        each_dev.status = new List<string> { "正常", "Normal" }[Globals.lang.lang];
                         each_dev.status_color = Color.Black;
                         i = i + 9;
                         each_dev.is_reboot = true;
@@ -72,8 +72,6 @@ namespace MyHelper
                 }
                 return dev_info;
             });
-
-            return task;
         }
 
         /// <summary>
@@ -92,9 +90,9 @@ namespace MyHelper
                 // count, in the same order the BMUs are appended to dev_info. The result mapping
                 // in update_device and parallel_update_device depends on that order.
                 DevBootInfo.bmu_boot_info = new List<BmuBootInfo>();
-                // Broadcast subcommand 9 to all BMUs before any node is queried; the result is not
+                // Broadcast BmuReboot to all BMUs before any node is queried; the result is not
                 // checked.
-                Globals.hmi.hmi_sync_request(dev_type, 0xFF, HmiMainCmd.Boot, 9, null, 2000);
+                Globals.hmi.hmi_sync_request(dev_type, 0xFF, HmiMainCmd.Boot, (byte)BootSubCmd.BmuReboot, null, 2000);
             }
 
             foreach (var each_root_node in Globals.root_node.items)
@@ -177,25 +175,22 @@ namespace MyHelper
         /// </summary>
         public async static Task<DevBootInfo> force_search_device(byte dev_type)
         {
-            var temp = new List<byte> { dev_type, 0x04, 0x06 };
-            var sl = temp;
-            DataHelper.crc16_calculate(sl, true);
+            var force_frame = new List<byte> { dev_type, (byte)HmiMainCmd.Boot, (byte)BootSubCmd.ForceBoot };
+            DataHelper.crc16_calculate(force_frame, true);
             for (int k = 0; k < 5000; k++)
-                Globals.hmi.hmi_fast_send(sl, dev_type);
+                Globals.hmi.hmi_fast_send(force_frame, dev_type);
             Thread.Sleep(100);
-            List<DevBootInfo> ret;
-            DevNode k1 = new DevNode(0x8106, 0, 0, 0);
-            k1.dev_type = dev_type;
-            k1.self_addr = 0;
-            var task = await node_search_device(k1, new BootMode(BootLoadMode.Serial, BootJumpMode.Immediately));
-            ret = task;
+            DevNode node = new DevNode(0x8106, 0, 0, 0);
+            node.dev_type = dev_type;
+            node.self_addr = 0;
+            List<DevBootInfo> ret = await node_search_device(node, new BootMode(BootLoadMode.Serial, BootJumpMode.Immediately));
             return ret?.FirstOrDefault();
         }
 
         /// <summary>
         /// Broadcast download: one erase and one packet stream to address 0xFF, then a per-device
-        /// result check. Returns the failure count. When the first marked device rejects subcommand
-        /// 10, it returns dev_info.Count.
+        /// result check. Returns the failure count. When the first marked device rejects the
+        /// Token, it returns dev_info.Count.
         /// </summary>
         public static int update_device(List<DevBootInfo> dev_info, S19Helper firmware, Action<int, string, Color, int> update)
         {
@@ -212,7 +207,7 @@ namespace MyHelper
                 if (dev_info[i].is_download)
                 {
                     snd_buf.Add(dev_info[i].father_addr);
-                    if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, 10, snd_buf, out rcv_buf, 1000))
+                    if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, (byte)BootSubCmd.Token, snd_buf, out rcv_buf, 1000))
                     {
                         break;
                     }
@@ -224,15 +219,14 @@ namespace MyHelper
                 }
             }
 
-            update.Invoke(255, $"擦除flash中", Color.Black, pro_tmp);
+            update.Invoke(255, "擦除flash中", Color.Black, pro_tmp);
 
-            long t0 = 0;
-            t0 = TimeHelper.get_ms_tick();
+            long t0 = TimeHelper.get_ms_tick();
 
             // The length is written from index 0, over the parent address placed there above. It
             // is firmware_len, which includes the 2-byte image CRC.
             DataHelper.write_array_by_lt(snd_buf, 0, (uint)firmware.firmware_len, 4);
-            if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, 0xFF, HmiMainCmd.Boot, 2, snd_buf, out rcv_buf, timeout: 3000))
+            if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, 0xFF, HmiMainCmd.Boot, (byte)BootSubCmd.Erase, snd_buf, out rcv_buf, timeout: 3000))
             {
                 // Together these pause 2.8 s after the erase is acknowledged, before the first
                 // packet.
@@ -243,7 +237,7 @@ namespace MyHelper
                 while (j < firmware.packs.Count)
                 {
                     t0 = TimeHelper.get_ms_tick();
-                    if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, 0xFF, HmiMainCmd.Boot, 3, firmware.packs[j], out rcv_buf, 2000))
+                    if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, 0xFF, HmiMainCmd.Boot, (byte)BootSubCmd.SndFrame, firmware.packs[j], out rcv_buf, 2000))
                     {
                         try_cnt = 0;
                         Console.WriteLine("发送一帧时间" + TimeHelper.get_ms_diff(t0));
@@ -281,38 +275,38 @@ namespace MyHelper
                     err_cnt = 0;
                     if (dev_info[0].dev_type == (byte)DevName.dev_bmu)
                     {
-                        var sl = 0;
-                        var scnt = 0;
+                        var result_mask = 0;
+                        var bmu_start = 0;
                         // BMU results are not asked per device. Each parent is asked with
-                        // subcommand 8 and returns a 4-byte mask, read per BMU by its dev_addr.
-                        Globals.hmi.hmi_sync_request(2, 0xff, HmiMainCmd.Boot, 4, snd_buf, 1000);
+                        // UpdateRes and returns a 4-byte mask, read per BMU by its dev_addr.
+                        Globals.hmi.hmi_sync_request((byte)DevName.dev_bmu, 0xff, HmiMainCmd.Boot, (byte)BootSubCmd.UpdateEnd, snd_buf, 1000);
                         for (int k1 = 0; k1 < DevBootInfo.bmu_boot_info.Count; k1++)
                         {
-                            sl = 0;
+                            result_mask = 0;
                             var addr_buf = new List<byte>();
                             addr_buf.Add(DevBootInfo.bmu_boot_info[k1].bcu_addr);
                             snd_buf = addr_buf;
-                            if (Globals.hmi.hmi_sync_request(2, 0xff, HmiMainCmd.Boot, 8, snd_buf, out rcv_buf, 500))
+                            if (Globals.hmi.hmi_sync_request((byte)DevName.dev_bmu, 0xff, HmiMainCmd.Boot, (byte)BootSubCmd.UpdateRes, snd_buf, out rcv_buf, 500))
                             {
-                                // If the query fails, sl stays 0 and every BMU of that parent is
-                                // reported failed.
-                                sl = (int)DataHelper.read_array_by_lt(rcv_buf, 0, 4);
+                                // If the query fails, result_mask stays 0 and every BMU of that
+                                // parent is reported failed.
+                                result_mask = (int)DataHelper.read_array_by_lt(rcv_buf, 0, 4);
                             }
                             for (int k2 = 0; k2 < DevBootInfo.bmu_boot_info[k1].bmu_cnt; k2++)
                             {
-                                if (DataHelper.is_bit_set(sl, dev_info[k2 + scnt].dev_addr))
+                                if (DataHelper.is_bit_set(result_mask, dev_info[k2 + bmu_start].dev_addr))
                                 {
-                                    update.Invoke(dev_info[k2 + scnt].lv_raw_idx, "升级成功", Color.Black, 100);
+                                    update.Invoke(dev_info[k2 + bmu_start].lv_raw_idx, "升级成功", Color.Black, 100);
                                 }
                                 else
                                 {
-                                    update.Invoke(dev_info[k2 + scnt].lv_raw_idx, "升级失败", Color.Red, 100);
+                                    update.Invoke(dev_info[k2 + bmu_start].lv_raw_idx, "升级失败", Color.Red, 100);
                                     err_cnt++;
                                 }
                             }
-                            // scnt is the offset into dev_info; counts [3, 2] put the second
+                            // bmu_start is the offset into dev_info; counts [3, 2] put the second
                             // parent's BMUs at dev_info[3] and dev_info[4].
-                            scnt = scnt + DevBootInfo.bmu_boot_info[k1].bmu_cnt;
+                            bmu_start = bmu_start + DevBootInfo.bmu_boot_info[k1].bmu_cnt;
                         }
                     }
                     else
@@ -321,7 +315,7 @@ namespace MyHelper
                         {
                             if (dev_info[k].is_download)
                             {
-                                if (Globals.hmi.hmi_sync_request(dev_info[k].dev_type, dev_info[k].dev_addr, HmiMainCmd.Boot, 8, snd_buf, out rcv_buf, timeout: 4000))
+                                if (Globals.hmi.hmi_sync_request(dev_info[k].dev_type, dev_info[k].dev_addr, HmiMainCmd.Boot, (byte)BootSubCmd.UpdateRes, snd_buf, out rcv_buf, timeout: 4000))
                                 {
                                     Console.WriteLine("升级结束响应时间" + TimeHelper.get_ms_diff(t0));
                                     update.Invoke(dev_info[k].lv_raw_idx, "升级成功", Color.Black, pro_tmp);
@@ -335,12 +329,12 @@ namespace MyHelper
                         }
                     }
                     snd_buf = new List<byte>();
-                    Globals.hmi.hmi_sync_request(dev_info[i].dev_type, 0xFF, HmiMainCmd.Boot, 4, snd_buf, timeout: 500);
+                    Globals.hmi.hmi_sync_request(dev_info[i].dev_type, 0xFF, HmiMainCmd.Boot, (byte)BootSubCmd.UpdateEnd, snd_buf, timeout: 500);
                 }
             }
             else
             {
-                update.Invoke(i, $"Flash擦除失败", Color.Red, 0);
+                update.Invoke(i, "Flash擦除失败", Color.Red, 0);
             }
             pro_contrl = 100 / DevBootInfo.download_cnt;
             // Index -1 with 100 ends the run; it is also sent after a failed erase.
@@ -366,14 +360,14 @@ namespace MyHelper
                 {
                     long t0 = TimeHelper.get_ms_tick();
                     DataHelper.write_array_by_lt(snd_buf, 0, (uint)firmware.firmware_len, 4);
-                    if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, 2, snd_buf, out rcv_buf, timeout: 3000))
+                    if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, (byte)BootSubCmd.Erase, snd_buf, out rcv_buf, timeout: 3000))
                     {
                         Console.WriteLine("擦除时间" + TimeHelper.get_ms_diff(t0));
                         int j = 0, try_cnt = 0;
                         while (j < firmware.packs.Count)
                         {
                             t0 = TimeHelper.get_ms_tick();
-                            if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, 3, firmware.packs[j], out rcv_buf, 1000))
+                            if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, (byte)BootSubCmd.SndFrame, firmware.packs[j], out rcv_buf, 1000))
                             {
                                 try_cnt = 0;
                                 Console.WriteLine("发送一帧时间" + TimeHelper.get_ms_diff(t0));
@@ -404,7 +398,7 @@ namespace MyHelper
                             t0 = TimeHelper.get_ms_tick();
 
                             DataHelper.write_array_by_lt(snd_buf, 0, HSFomat.date_to_tick(), 4);
-                            if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, 4, snd_buf, out rcv_buf, timeout: 4000))
+                            if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, (byte)BootSubCmd.UpdateEnd, snd_buf, out rcv_buf, timeout: 4000))
                             {
                                 Console.WriteLine("升级结束响应时间" + TimeHelper.get_ms_diff(t0));
                                 update.Invoke(i, "升级成功", Color.Black, pro_sum_tmp);
@@ -418,7 +412,7 @@ namespace MyHelper
                     }
                     else
                     {
-                        update.Invoke(i, $"Flash擦除失败", Color.Red, pro_sum_tmp);
+                        update.Invoke(i, "Flash擦除失败", Color.Red, pro_sum_tmp);
                     }
                     // The share is added even after a failed erase or download, so the overall bar
                     // keeps moving to the next device.
@@ -452,10 +446,10 @@ namespace MyHelper
             rcv_to *= ((int)dev_info[0].level + 1);
 
             DataHelper.write_array_by_lt(snd_buf, 0, (uint)firmware.firmware_len, 4);
-            Globals.hmi.hmi_sync_request(dev_info[0].dev_type, 0xFF, HmiMainCmd.Boot, 2, snd_buf, 2000);
+            Globals.hmi.hmi_sync_request(dev_info[0].dev_type, 0xFF, HmiMainCmd.Boot, (byte)BootSubCmd.Erase, snd_buf, 2000);
             for (int i = 0; i < firmware.packs.Count; i++)
             {
-                Globals.hmi.hmi_sync_request(dev_info[0].dev_type, 0xFF, HmiMainCmd.Boot, 3, firmware.packs[i], rcv_to);
+                Globals.hmi.hmi_sync_request(dev_info[0].dev_type, 0xFF, HmiMainCmd.Boot, (byte)BootSubCmd.SndFrame, firmware.packs[i], rcv_to);
                 // Computed before the send, so the last packet shows (n-1)*100/n, for example 99
                 // with 100 packets.
                 pro_tmp = (i * 100) / firmware.packs.Count;
@@ -467,34 +461,34 @@ namespace MyHelper
             DataHelper.write_array_by_lt(snd_buf, 0, HSFomat.date_to_tick(), 4);
             // Type 2 results are read per parent as a bit mask, in the same way as in
             // update_device.
-            if (dev_info[0].dev_type == 2)
+            if (dev_info[0].dev_type == (byte)DevName.dev_bmu)
             {
-                var sl = 0;
-                var scnt = 0;
-                Globals.hmi.hmi_sync_request(2, 0xff, HmiMainCmd.Boot, 4, snd_buf, 1000);
+                var result_mask = 0;
+                var bmu_start = 0;
+                Globals.hmi.hmi_sync_request((byte)DevName.dev_bmu, 0xff, HmiMainCmd.Boot, (byte)BootSubCmd.UpdateEnd, snd_buf, 1000);
                 for (int k1 = 0; k1 < DevBootInfo.bmu_boot_info.Count; k1++)
                 {
-                    sl = 0;
+                    result_mask = 0;
                     var addr_buf = new List<byte>();
                     addr_buf.Add(DevBootInfo.bmu_boot_info[k1].bcu_addr);
                     snd_buf = addr_buf;
-                    if (Globals.hmi.hmi_sync_request(2, 0xff, HmiMainCmd.Boot, 8, snd_buf, out rcv_buf, 500))
+                    if (Globals.hmi.hmi_sync_request((byte)DevName.dev_bmu, 0xff, HmiMainCmd.Boot, (byte)BootSubCmd.UpdateRes, snd_buf, out rcv_buf, 500))
                     {
-                        sl = (int)DataHelper.read_array_by_lt(rcv_buf, 0, 4);
+                        result_mask = (int)DataHelper.read_array_by_lt(rcv_buf, 0, 4);
                     }
                     for (int k2 = 0; k2 < DevBootInfo.bmu_boot_info[k1].bmu_cnt; k2++)
                     {
-                        if (DataHelper.is_bit_set(sl, dev_info[k2 + scnt].dev_addr))
+                        if (DataHelper.is_bit_set(result_mask, dev_info[k2 + bmu_start].dev_addr))
                         {
-                            update.Invoke(dev_info[k2 + scnt].lv_raw_idx, "升级成功", Color.Black, 100);
+                            update.Invoke(dev_info[k2 + bmu_start].lv_raw_idx, "升级成功", Color.Black, 100);
                         }
                         else
                         {
-                            update.Invoke(dev_info[k2 + scnt].lv_raw_idx, "升级失败", Color.Red, 100);
+                            update.Invoke(dev_info[k2 + bmu_start].lv_raw_idx, "升级失败", Color.Red, 100);
                             err_cnt++;
                         }
                     }
-                    scnt = scnt + DevBootInfo.bmu_boot_info[k1].bmu_cnt;
+                    bmu_start = bmu_start + DevBootInfo.bmu_boot_info[k1].bmu_cnt;
                 }
             }
             else
@@ -505,7 +499,7 @@ namespace MyHelper
                     {
                         // A device that does not answer is asked once more; the second request
                         // runs only when the first fails.
-                        if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, 4, snd_buf, out rcv_buf, 500) || Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, 4, snd_buf, out rcv_buf, 500))
+                        if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, (byte)BootSubCmd.UpdateEnd, snd_buf, out rcv_buf, 500) || Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, (byte)BootSubCmd.UpdateEnd, snd_buf, out rcv_buf, 500))
                         {
                             update.Invoke(dev_info[i].lv_raw_idx, "升级成功", Color.Black, 100);
                         }
@@ -516,7 +510,7 @@ namespace MyHelper
                         }
                     }
                 }
-                Globals.hmi.hmi_sync_request(dev_info[0].dev_type, 0xFF, HmiMainCmd.Boot, 8, null, timeout: 500);
+                Globals.hmi.hmi_sync_request(dev_info[0].dev_type, 0xFF, HmiMainCmd.Boot, (byte)BootSubCmd.UpdateRes, null, timeout: 500);
             }
             return err_cnt;
         }

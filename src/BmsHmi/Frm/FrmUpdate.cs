@@ -46,9 +46,9 @@ namespace BmsHmi.Frm
                     System.Threading.Thread.Sleep(10);
                     continue;
                 }
-                // Boot sub-command 7, broadcast to type 0x0f, address 0xff. The loop has no delay
+                // The heartbeat, broadcast to type 0x0f, address 0xff. The loop has no delay
                 // of its own, so the 1000 ms request sets its pace.
-                Common.Globals.hmi.hmi_sync_request(0x0f, 0xff, HmiMainCmd.Boot, 7, null, 1000);   //请求boot信息
+                Common.Globals.hmi.hmi_sync_request(0x0f, 0xff, HmiMainCmd.Boot, (byte)BootSubCmd.HeartBeat, null, 1000);   //请求boot信息
             }
         }
 
@@ -238,7 +238,7 @@ namespace BmsHmi.Frm
             }
 
             //匹配判断
-            if (dev_info[0].dev_type != 0x02 &&Common.Globals.root_node != null && is_dev_match_with_s19(dev_info[0].product_num) == false)
+            if (dev_info[0].dev_type != (byte)DevName.dev_bmu &&Common.Globals.root_node != null && is_dev_match_with_s19(dev_info[0].product_num) == false)
             {
                 Common.Globals.message_show(this, "程序与设备不匹配，请选择正确程序", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 btn_open_file.Enabled = true;
@@ -254,12 +254,11 @@ namespace BmsHmi.Frm
                 if (lv_dev.Items[i].Checked == false)
                 {
                     List<byte> rcv_buf = null;
-                    // Unticked devices are told to leave boot (Boot sub-command 0x05, 300 ms
-                    // timeout), with one retry. If both tries fail, the whole download stops
-                    // before anything is written.
-                    if (Common.Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, 0x05, null, out rcv_buf, 300) == false)
+                    // Unticked devices are told to leave boot (300 ms timeout), with one retry. If
+                    // both tries fail, the whole download stops before anything is written.
+                    if (Common.Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, (byte)BootSubCmd.Quit, null, out rcv_buf, 300) == false)
                     {
-                        if (Common.Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, 0x05, null, out rcv_buf, 300) == false)
+                        if (Common.Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, (byte)BootSubCmd.Quit, null, out rcv_buf, 300) == false)
                         {
                             is_beat = true;
                             Common.Globals.message_show(this, "设备退出Boot失败", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -273,11 +272,10 @@ namespace BmsHmi.Frm
             }
 
             btn_normal_search.Enabled = btn_open_file.Enabled =  false;
-            int update_fail_cnt = 0;
             // The download runs on a pool thread. ui_update is handed in as the progress callback
             // and marshals every change back with BeginInvoke, so the callback never touches
             // controls directly.
-            update_fail_cnt = await Task.Run(()=>LgcUpdate.update_device(dev_info, firmware,ui_update));
+            int update_fail_cnt = await Task.Run(()=>LgcUpdate.update_device(dev_info, firmware,ui_update));
             is_beat = true;
             // A non-zero return means at least one device failed.
             if (update_fail_cnt != 0)
