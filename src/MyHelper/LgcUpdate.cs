@@ -296,11 +296,11 @@ namespace MyHelper
                             {
                                 if (DataHelper.is_bit_set(result_mask, dev_info[k2 + bmu_start].dev_addr))
                                 {
-                                    update.Invoke(dev_info[k2 + bmu_start].lv_raw_idx, "升级成功", Color.Black, 100);
+                                    update.Invoke(dev_info[k2 + bmu_start].lv_row_idx, "升级成功", Color.Black, 100);
                                 }
                                 else
                                 {
-                                    update.Invoke(dev_info[k2 + bmu_start].lv_raw_idx, "升级失败", Color.Red, 100);
+                                    update.Invoke(dev_info[k2 + bmu_start].lv_row_idx, "升级失败", Color.Red, 100);
                                     err_cnt++;
                                 }
                             }
@@ -318,11 +318,11 @@ namespace MyHelper
                                 if (Globals.hmi.hmi_sync_request(dev_info[k].dev_type, dev_info[k].dev_addr, HmiMainCmd.Boot, (byte)BootSubCmd.UpdateRes, snd_buf, out rcv_buf, timeout: 4000))
                                 {
                                     Console.WriteLine("升级结束响应时间" + TimeHelper.get_ms_diff(t0));
-                                    update.Invoke(dev_info[k].lv_raw_idx, "升级成功", Color.Black, pro_tmp);
+                                    update.Invoke(dev_info[k].lv_row_idx, "升级成功", Color.Black, pro_tmp);
                                 }
                                 else
                                 {
-                                    update.Invoke(dev_info[k].lv_raw_idx, "升级失败", Color.Red, 0);
+                                    update.Invoke(dev_info[k].lv_row_idx, "升级失败", Color.Red, 0);
                                     err_cnt++;
                                 }
                             }
@@ -480,11 +480,11 @@ namespace MyHelper
                     {
                         if (DataHelper.is_bit_set(result_mask, dev_info[k2 + bmu_start].dev_addr))
                         {
-                            update.Invoke(dev_info[k2 + bmu_start].lv_raw_idx, "升级成功", Color.Black, 100);
+                            update.Invoke(dev_info[k2 + bmu_start].lv_row_idx, "升级成功", Color.Black, 100);
                         }
                         else
                         {
-                            update.Invoke(dev_info[k2 + bmu_start].lv_raw_idx, "升级失败", Color.Red, 100);
+                            update.Invoke(dev_info[k2 + bmu_start].lv_row_idx, "升级失败", Color.Red, 100);
                             err_cnt++;
                         }
                     }
@@ -501,11 +501,11 @@ namespace MyHelper
                         // runs only when the first fails.
                         if (Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, (byte)BootSubCmd.UpdateEnd, snd_buf, out rcv_buf, 500) || Globals.hmi.hmi_sync_request(dev_info[i].dev_type, dev_info[i].dev_addr, HmiMainCmd.Boot, (byte)BootSubCmd.UpdateEnd, snd_buf, out rcv_buf, 500))
                         {
-                            update.Invoke(dev_info[i].lv_raw_idx, "升级成功", Color.Black, 100);
+                            update.Invoke(dev_info[i].lv_row_idx, "升级成功", Color.Black, 100);
                         }
                         else
                         {
-                            update.Invoke(dev_info[i].lv_raw_idx, "升级失败", Color.Red, 100);
+                            update.Invoke(dev_info[i].lv_row_idx, "升级失败", Color.Red, 100);
                             err_cnt++;
                         }
                     }

@@ -42,7 +42,7 @@ namespace MyHelper
 
         public BootMode boot_mode;
 
-        public int lv_raw_idx;
+        public int lv_row_idx;
 
         /// <summary>
         /// Only the type, product number, boot mode and level are set here. The caller fills in the

@@ -120,7 +120,7 @@ namespace BmsHmi.Frm
                     sbItem[5].ForeColor = dev_info[i].status_color;
                     // Records the row so that dev_idx passed to ui_update can address this
                     // device's status cell.
-                    dev_info[i].lv_raw_idx = lv_dev.Items.Count;
+                    dev_info[i].lv_row_idx = lv_dev.Items.Count;
                     lv_dev.Items.Add(new ListViewItem(sbItem, -1)).UseItemStyleForSubItems = false;
                 }
                 Common.Globals.message_show(this, "搜索到" + dev_info.Count.ToString()+ "个设备", MessageBoxButtons.OK, MessageBoxIcon.Information);
