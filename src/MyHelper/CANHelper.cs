@@ -468,7 +468,7 @@ namespace MyHelper
             VCI_INIT_CONFIG config = new VCI_INIT_CONFIG();
             config.AccCode = rcv_id;// 0x00000000; // 验收码 bypass filter : 0
             config.AccMask = mask_id;// 0xFFFFFFFF; // 屏蔽码 0-filter:0x000007FF 1-filter:0x000007FF+(1<<31)
-            config.Filter = (byte)1;//滤波模式 1：使用单滤波；0：使用双滤波
+            config.Filter = 1;//滤波模式 1：使用单滤波；0：使用双滤波
             config.Mode = 0x00; // 工作模式:0：正常模式  1：只听模式
             // A baud_rate outside the enum range throws IndexOutOfRangeException here, before any
             // driver call.
@@ -485,7 +485,7 @@ namespace MyHelper
                         // Both values go to the driver as four little-endian bytes, passed by
                         // reference to the first byte. For 100 that is 64 00 00 00.
                         byte[] s_br = uint64_to_byte(usb_2e_baudrate[(int)baud_rate], 4);
-                        byte[] t_to = uint64_to_byte((ulong)100, 4);
+                        byte[] t_to = uint64_to_byte(100, 4);
                         if (VCI_SetReference(can_param.dev_type, can_param.dev_idx, can_param.chl_idx, 0, ref s_br[0]) != RES_OK ||
                             VCI_SetReference(can_param.dev_type, can_param.dev_idx, can_param.chl_idx, 4, ref t_to[0]) != RES_OK)
                         {
@@ -603,7 +603,7 @@ namespace MyHelper
         public void dev_reset()
         {
             // Runs whether or not the channel was ever opened.
-            uint status = VCI_ResetCAN(can_param.dev_type, can_param.dev_idx, can_param.chl_idx);
+            VCI_ResetCAN(can_param.dev_type, can_param.dev_idx, can_param.chl_idx);
         }
         /// <summary>
         /// reset filter id

@@ -22,9 +22,8 @@ namespace MyHelper
         /// </summary>
         public static void install_app(string file, string param = null)
         {
-            System.Diagnostics.Process process = new Process();
-            string value = file;
-            process.StartInfo = new ProcessStartInfo(value);
+            Process process = new Process();
+            process.StartInfo = new ProcessStartInfo(file);
             if (!string.IsNullOrEmpty(param))
             {
                 process.StartInfo.Arguments = param;

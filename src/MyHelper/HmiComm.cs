@@ -151,17 +151,14 @@ namespace MyHelper
                 (byte)(((byte)main_fun << 4) | sub_fun)
             };
 
-            // tmp_buf refers to the same list as buf, so the payload and CRC are appended to buf
-            // itself.
-            List<byte> tmp_buf = buf;
             if (snd_buf != null && snd_buf.Count != 0)
             {
-                tmp_buf.AddRange(snd_buf);
+                buf.AddRange(snd_buf);
             }
 
-            DataHelper.write_array_by_lt(tmp_buf, protocal_len_addr, (ulong)(tmp_buf.Count + 2), 2);
-            DataHelper.crc16_calculate(tmp_buf, true);
-            return tmp_buf;
+            DataHelper.write_array_by_lt(buf, protocal_len_addr, (ulong)(buf.Count + 2), 2);
+            DataHelper.crc16_calculate(buf, true);
+            return buf;
         }
 
         public bool is_open()
@@ -373,7 +370,7 @@ namespace MyHelper
             return cur_dev_addr;
         }
 
-        internal void hmi_sync_send(int v1, int v2, HmiMainCmd test, int v3, object p, out object rcv_buf, int v4)
+        internal void hmi_sync_send(int rcv_dev_type, int rcv_dev_addr, HmiMainCmd main_fun, int sub_fun, object snd_buf, out object rcv_buf, int timeout)
         {
             rcv_buf = null;
         }
@@ -406,8 +403,6 @@ namespace MyHelper
                 if (tmp_buf != null && tmp_buf.Count != 0)
                 {
                     rcv_buf.AddRange(tmp_buf);
-                    int len = rcv_buf.Count();
-                    string debug_str = "";
                     result = true;
                     break;
                 }

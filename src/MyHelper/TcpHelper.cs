@@ -223,7 +223,7 @@ namespace MyHelper
                         {
                             try
                             {
-                                int length = socket.EndSend(asyncResult);
+                                socket.EndSend(asyncResult);
                             }
                             catch (Exception e)
                             { }
@@ -232,7 +232,7 @@ namespace MyHelper
             catch (Exception e)
             { }
 
-            return true; ;
+            return true;
         }
 
         /// <summary>
