@@ -23,11 +23,11 @@ namespace BmsHmi.Component
         {
             InitializeComponent();
 
-            int y, g;
+            int row_num, form_width;
             int column = 4; 	        // 一行4个checkbox
-            // Despite its name, this ends up as the longest label length in characters, at least
-            // 4. Each column is bit_num*16+30 px wide.
-            int bit_num = 4;		// 最小为4字节
+            // The longest label length in characters, at least 4. Each column is max_len*16+30 px
+            // wide.
+            int max_len = 4;		// 最小为4字节
             // The caller's list is kept by reference, and confirm writes the result back into it.
             data_value = value;     // 将默认值保存
             check_box_array = new List<SkinCheckBox>();
@@ -38,22 +38,22 @@ namespace BmsHmi.Component
             while (chk_item.Count > column * column)                // 300个时，行列数为17 * 17 = 289，向上取整 == 18
                 column++;
             column--;
-            y = chk_item.Count / column;
+            row_num = chk_item.Count / column;
             if (chk_item.Count % column != 0)
-                y++;
+                row_num++;
             for (int i = 0; i < chk_item.Count; i++)                // 计算每行的最大字符串长度
             {
-                if (chk_item[i].Length > bit_num)
-                    bit_num = chk_item[i].Length;
+                if (chk_item[i].Length > max_len)
+                    max_len = chk_item[i].Length;
             }
 
             // For example, 3 columns of 4-character labels give 94*3+100 = 382, which is raised to
             // the 478 minimum.
-            g = (bit_num * 16 + 30) * column + 50 + 50;             // 总共x列
-            if (g < 478)
-                g = 478;
+            form_width = (max_len * 16 + 30) * column + 50 + 50;             // 总共x列
+            if (form_width < 478)
+                form_width = 478;
 
-            base.Size = new System.Drawing.Size(g, y * 30 + 140);
+            base.Size = new System.Drawing.Size(form_width, row_num * 30 + 140);
             for (int i = 0; i < chk_item.Count; i++)
             {
                 int row = i / column;
@@ -66,7 +66,7 @@ namespace BmsHmi.Component
                 // Box i maps to bit index i of value[0], and confirm writes back at the same
                 // index, so the order of chk_item fixes the bit positions.
                 cb.Checked = DataHelper.get_bit(value[0], i);
-                cb.Location = new Point((bit_num * 16 + 30) * idx + 50, 50 + row * 28);
+                cb.Location = new Point((max_len * 16 + 30) * idx + 50, 50 + row * 28);
                 cb.Font = new Font("微软雅黑", 10.5f, FontStyle.Regular, GraphicsUnit.Point,
                 134);
                 this.Controls.Add(cb);

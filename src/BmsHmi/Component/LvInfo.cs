@@ -91,31 +91,28 @@ namespace BmsHmi.Component
         /// </summary>
         public void refresh_listview(int genus_idx)
         {
-            int  h = 0;
+            int row_num = 0;
             hidden_control();
             if (data_item.format.show_data != null && genus_idx >= 0 &&
                 genus_idx < data_item.format.show_data.Count)
             {
-                long count = TimeHelper.get_ms_tick();
                 this.BeginUpdate();
                 cur_genus = data_item.format.show_data[genus_idx];
                 if (cur_genus.label != null)
                 {
-                    h = fill_label_format(cur_genus.column_num, cur_genus.label, cur_genus.width);
+                    row_num = fill_label_format(cur_genus.column_num, cur_genus.label, cur_genus.width);
                 }
                 else if (cur_genus.table != null)
                 {
-                    h = fill_table_format(cur_genus.table_header, cur_genus.table, cur_genus.width);
+                    row_num = fill_table_format(cur_genus.table_header, cur_genus.table, cur_genus.width);
                 }
                 // The parent height is clamped to 16..22 rows of 32 px: 10 rows gives 512 px, 30
-                // rows gives 704 px. A layout with neither label nor table leaves h at 0, which
-                // gives 16 rows.
-                if (h < 16) h = 16;
-                else if (h > 22) h = 22;
-                this.farther_frm.Height = 32 * h;
+                // rows gives 704 px. A layout with neither label nor table leaves row_num at 0,
+                // which gives 16 rows.
+                if (row_num < 16) row_num = 16;
+                else if (row_num > 22) row_num = 22;
+                this.farther_frm.Height = 32 * row_num;
                 this.EndUpdate();
-                count = TimeHelper.get_ms_tick() - count;
-                
             }
         }
         /// <summary>
@@ -191,7 +188,7 @@ namespace BmsHmi.Component
             this.Groups.Clear();
             this.Columns.Clear();
             this.HeaderStyle = ColumnHeaderStyle.None;
-            int _num = 0;
+            int row_num = 0;
             // Defaults for 2 columns: head 35, name 155, value 135, unit 50, step 35, so the heads
             // are 35 and 70 wide.
             int col_head = 70 / column_num;
@@ -238,7 +235,7 @@ namespace BmsHmi.Component
                 // Ceiling division: 5 signals in 2 columns need 3 rows.
                 ListViewItem[] items = new ListViewItem[(item[m].data.Count + column_num - 1) / column_num];
                 // Counts the group header as one row: 3 data rows give 4.
-                _num += items.Length + 1;
+                row_num += items.Length + 1;
                 for (int n = 0; n < item[m].data.Count; n++)
                 {
                     intcol = n % column_num;
@@ -263,7 +260,7 @@ namespace BmsHmi.Component
                 this.Items.AddRange(items);
             }
             
-            return _num;
+            return row_num;
         }
         /// <summary>
         /// The column count comes from header[0]. Each language row of header needs that many
@@ -272,7 +269,7 @@ namespace BmsHmi.Component
         /// </summary>
         private int fill_table_format(List<List<string>> header , List<TableItem> table, List<int> width)
         {
-            int _num = 0;
+            int row_num = 0;
             
             int _colnum = header[0].Count;
             if (width == null)
@@ -297,7 +294,7 @@ namespace BmsHmi.Component
                 _color = back_color_array[i % 2];
                 for (int j = 0; j < table[i].title[0].Count; j++)
                 {
-                    _num++;
+                    row_num++;
                     ListViewItem.ListViewSubItem[] subItem =
                         new ListViewItem.ListViewSubItem[_colnum];
                     subItem[0] = creat_subitem();
@@ -335,7 +332,7 @@ namespace BmsHmi.Component
                 }
             }
             
-            return _num;
+            return row_num;
         }
         /// <summary>
         /// Repaints every value cell for one device and remembers that device for later edits. The
@@ -369,8 +366,6 @@ namespace BmsHmi.Component
         protected void refresh_subitem(ListViewItem.ListViewSubItem subitem, int dev_idx ,TagItem tag, 
             string txt, decimal raw_value)
         {
-            Color fore_color = Color.Blue;
-            String[] temp;
             ShowItem item = this.data_item.update_signal_value(dev_idx, tag.name, raw_value);
             if (item != null)
             {
@@ -497,7 +492,6 @@ namespace BmsHmi.Component
         /// </summary>
         public void set_subitem_prop(string name, int idx, List<string> item)
         {
-            UInt64 value = 0;
             List<ulong> data = new List<ulong>();
             data.Add((UInt64)data_item.show_item[this.cur_dev_idx][idx].raw_value);
             using (HChkForm frm = new HChkForm(name, data, item))
@@ -591,7 +585,7 @@ namespace BmsHmi.Component
             {
                 this.OnVScroll(this, new EventArgs());
             }
-            else if (m.Msg == WM_MSCROLL || m.Msg == WM_MPUT)
+            else if (m.Msg == WM_MOUSEWHEEL || m.Msg == WM_MBUTTONDOWN)
             {
                 this.hidden_control();
             }
@@ -615,10 +609,10 @@ namespace BmsHmi.Component
             }
         }
 
-        private const int WM_MPUT = 0x207;
+        private const int WM_MBUTTONDOWN = 0x207;
         private const int WM_HSCROLL = 0x0114;
         private const int WM_VSCROLL = 0x115;
-        private const int WM_MSCROLL = 0x0000020A;
+        private const int WM_MOUSEWHEEL = 0x0000020A;
         #endregion
 
         protected override void Dispose(bool disposing)
