@@ -113,26 +113,24 @@ namespace BmsHmi
             // Counts seconds since 2019-01-01 in local time, so a clock change shifts the code.
             TimeSpan ts = new TimeSpan(DateTime.Now.Ticks - timeStampEarliest.Ticks);
 
-            int temp = (int)ts.TotalSeconds;
-
-            uint temp1 = MyHelper.HSFomat.date_to_tick();
+            int seconds = (int)ts.TotalSeconds;
 
 
 
             // The 32-bit seconds value is stored big-endian in bytes 0..3.
-            Only_code[0] = (Byte)(temp >> 24);          //求时间值
+            Only_code[0] = (Byte)(seconds >> 24);          //求时间值
 
 
 
-            Only_code[1] = (Byte)(temp >> 16);          //求时间值
+            Only_code[1] = (Byte)(seconds >> 16);          //求时间值
 
 
 
-            Only_code[2] = (Byte)(temp >> 8);
+            Only_code[2] = (Byte)(seconds >> 8);
 
 
 
-            Only_code[3] = (Byte)(temp);
+            Only_code[3] = (Byte)(seconds);
 
 
 
@@ -161,7 +159,7 @@ namespace BmsHmi
 
         {
 
-            char bs2 = ' ';
+            char pad = ' ';
 
 
 
@@ -186,7 +184,7 @@ namespace BmsHmi
 
             {
 
-                device_name[j + buffer.Length] = (Byte)bs2;
+                device_name[j + buffer.Length] = (Byte)pad;
 
             }
 
@@ -212,7 +210,7 @@ namespace BmsHmi
 
         {
 
-            char bs2 = ' ';
+            char pad = ' ';
 
 
 
@@ -236,7 +234,7 @@ namespace BmsHmi
 
             {
 
-                company_name[j + buffer.Length] = (Byte)bs2;
+                company_name[j + buffer.Length] = (Byte)pad;
 
             }
 
@@ -260,7 +258,7 @@ namespace BmsHmi
 
         {
 
-            char bs2 = ' ';
+            char pad = ' ';
 
 
 
@@ -283,7 +281,7 @@ namespace BmsHmi
 
             {
 
-                project_name[j + buffer.Length] = (Byte)bs2;
+                project_name[j + buffer.Length] = (Byte)pad;
 
             }
 
@@ -309,7 +307,7 @@ namespace BmsHmi
 
         {
 
-            char bs2 = ' ';
+            char pad = ' ';
 
 
 
@@ -332,7 +330,7 @@ namespace BmsHmi
 
             {
 
-                order_ID[j + buffer.Length] = (Byte)bs2;
+                order_ID[j + buffer.Length] = (Byte)pad;
 
             }
 

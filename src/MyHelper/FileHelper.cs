@@ -45,17 +45,17 @@ namespace MyHelper
         {
             try
             {
-                bool exit = Directory.Exists(path);
+                bool exist = Directory.Exists(path);
                 if (is_creat)
                 {
-                    if(!exit)
+                    if(!exist)
                         Directory.CreateDirectory(path);
 
                     return true;
                 }
                 else
                 {
-                    return exit;
+                    return exist;
                 }
             }
             catch (Exception e)

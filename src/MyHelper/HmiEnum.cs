@@ -1,7 +1,7 @@
 namespace MyHelper
 {
     /// <summary>
-    /// Declares no members, and nothing in the shown code refers to it.
+    /// Declares no members, and nothing refers to it.
     /// </summary>
     class HmiEnum
     {

@@ -229,8 +229,8 @@ namespace MyHelper
                     string cfgId = item.format.save_data[i];
 
                     decimal loadValue = 0;
-                    bool isLact = js.get_str_value(devType, cfgId, ref loadValue);
-                    if (isLact)
+                    bool isFound = js.get_str_value(devType, cfgId, ref loadValue);
+                    if (isFound)
                     {
                         item.update_signal_value(0, cfgId, loadValue);
                     }
@@ -247,8 +247,8 @@ namespace MyHelper
         /// </summary>
         public static bool lgc_load_all_cfg_handler(JsonHelper js)
         {
-            bool isLact = lgc_check_cfg_handle(js);
-            if (isLact)
+            bool isChecked = lgc_check_cfg_handle(js);
+            if (isChecked)
             {
                 clear_changed_cfg();
 
@@ -282,8 +282,8 @@ namespace MyHelper
                 string cfgId = item.format.save_data[i];
 
                 decimal loadValue = 0;
-                bool isLact = js.get_str_value(devType, cfgId, ref loadValue);
-                if (isLact)
+                bool isFound = js.get_str_value(devType, cfgId, ref loadValue);
+                if (isFound)
                 {
                     check_sum += loadValue; 
                 }

@@ -224,27 +224,27 @@ namespace BmsHmi.Frm
         {
             // Walks all three levels below root_node. Copies the selected item's changed settings
             // to every node whose dev_model equals its dev_type, children before their parent.
-            foreach (var rt in Globals.root_node.items)
+            foreach (var bms in Globals.root_node.items)
             {
-                foreach (var it in rt.items)
+                foreach (var bcu in bms.items)
                 {
-                    foreach (var su in it.items)
+                    foreach (var bmu in bcu.items)
                     {
-                        if (lv_info.data_item.format.dev_type == su.dev_model)
+                        if (lv_info.data_item.format.dev_type == bmu.dev_model)
                         {
-                            su.cfg.clone_changed_cfg(0, lv_info.data_item);
+                            bmu.cfg.clone_changed_cfg(0, lv_info.data_item);
                         }
                     }
 
-                    if (lv_info.data_item.format.dev_type == it.dev_model)
+                    if (lv_info.data_item.format.dev_type == bcu.dev_model)
                     {
-                        it.cfg.clone_changed_cfg(0, lv_info.data_item);
+                        bcu.cfg.clone_changed_cfg(0, lv_info.data_item);
                     }
                 }
 
-                if (lv_info.data_item.format.dev_type == rt.dev_model)
+                if (lv_info.data_item.format.dev_type == bms.dev_model)
                 {
-                    rt.cfg.clone_changed_cfg(0, lv_info.data_item);
+                    bms.cfg.clone_changed_cfg(0, lv_info.data_item);
                 }
             }
             Globals.message_show(this, "同步配置完成", MessageBoxButtons.OK, MessageBoxIcon.Information);
