@@ -38,11 +38,11 @@ namespace BmsHmi.Frm
             this.Invoke(new Action(() => { wait.Show(); }));
 
             // Broadcast with sub-command 1, then query each BCU with sub-command 5.
-            Globals.hmi.hmi_sync_request(2, 0xff, HmiMainCmd.Test, 6, sub_buf, 2000);
+            Globals.hmi.hmi_sync_request((byte)DevName.dev_bmu, 0xff, HmiMainCmd.Test, 6, sub_buf, 2000);
             sub_buf[0] = 5;
             for (int i = 0; i < DevNode.bcu_cnt; i++)
             {
-                if (Globals.hmi.hmi_sync_request(1, (byte)i, HmiMainCmd.Test, 6, sub_buf, out rsp_buf, 1000))
+                if (Globals.hmi.hmi_sync_request((byte)DevName.dev_bcu, (byte)i, HmiMainCmd.Test, 6, sub_buf, out rsp_buf, 1000))
                 {
                     // Numbering restarts at 1 for each BCU here, unlike adapt_addr, which numbers
                     // across all BCUs.
@@ -93,11 +93,11 @@ namespace BmsHmi.Frm
             this.Invoke(new Action(() => { wait.Show(); }));
             // Same sequence as adapt_cross, but the broadcast uses sub-command 0 and a 2500 ms
             // timeout.
-            Globals.hmi.hmi_sync_request(2, 0xff, HmiMainCmd.Test, 6, sub_buf, 2500);
+            Globals.hmi.hmi_sync_request((byte)DevName.dev_bmu, 0xff, HmiMainCmd.Test, 6, sub_buf, 2500);
             sub_buf[0] = 5;
             for (int i = 1, j = 0; j < DevNode.bcu_cnt; j++)
             {
-                if (Globals.hmi.hmi_sync_request(1, (byte)j, HmiMainCmd.Test, 6, sub_buf, out rsp_buf, 1000))
+                if (Globals.hmi.hmi_sync_request((byte)DevName.dev_bcu, (byte)j, HmiMainCmd.Test, 6, sub_buf, out rsp_buf, 1000))
                 {
                     for (int k = 0; k < rsp_buf.Count;)
                     {

@@ -62,7 +62,7 @@ namespace BmsHmi.Frm
         {            
             // Current is sent in tenths with an offset of 30000, so the panel range
             // -1000.0..1000.0 maps to 20000..40000; -12.5 becomes 29875.
-            DataHelper.write_array_by_lt(test_data, 0, Convert.ToUInt16(num_cur.Value * (decimal)10 + 30000), sizeof(UInt16));
+            DataHelper.write_array_by_lt(test_data, 0, Convert.ToUInt16(num_cur.Value * 10 + 30000), sizeof(UInt16));
             DataHelper.write_array_by_lt(test_data, 2, Convert.ToUInt16(num_insu.Value), sizeof(UInt16));
             DataHelper.write_array_by_lt(test_data, 4, Convert.ToUInt16(num_cell_cnt.Value), sizeof(UInt16));
             DataHelper.write_array_by_lt(test_data, 6, Convert.ToUInt16(num_volt1.Value), sizeof(UInt16));
@@ -198,13 +198,12 @@ namespace BmsHmi.Frm
     
         void read_code()
         {
-            var res = true;
-            List<byte> rcv_buf = new List<byte>();
+            List<byte> rcv_buf;
             List<byte> code_serial = new List<byte>();
 
             // The address 1..30 from the panel is sent as 0..29. An empty payload under the Code
             // subcommand reads; write_code uses the same subcommand with the code bytes.
-            res = Globals.hmi.hmi_sync_request(Globals.dev_type, Convert.ToByte(num_code_dev_addr.Value-1), HmiMainCmd.Test, (byte)HmiSubCmd.Test.Code, code_serial, out rcv_buf, 500);
+            var res = Globals.hmi.hmi_sync_request(Globals.dev_type, Convert.ToByte(num_code_dev_addr.Value-1), HmiMainCmd.Test, (byte)HmiSubCmd.Test.Code, code_serial, out rcv_buf, 500);
 
             BeginInvoke(new Action(() =>
             {
@@ -221,7 +220,6 @@ namespace BmsHmi.Frm
 
         void write_code()
         {
-            var res = true;
             List<byte> rcv_buf;
             List<byte> code_serial = new List<byte>();
 
@@ -230,7 +228,7 @@ namespace BmsHmi.Frm
             code_serial.AddRange(Encoding.ASCII.GetBytes(txt_code.Text));            
 
             //将回复的编码显示
-            res = Globals.hmi.hmi_sync_request(Globals.dev_type, Convert.ToByte(num_code_dev_addr.Value - 1), HmiMainCmd.Test, (byte)HmiSubCmd.Test.Code, code_serial, out rcv_buf, 500);
+            var res = Globals.hmi.hmi_sync_request(Globals.dev_type, Convert.ToByte(num_code_dev_addr.Value - 1), HmiMainCmd.Test, (byte)HmiSubCmd.Test.Code, code_serial, out rcv_buf, 500);
 
             BeginInvoke(new Action(() =>
             {
