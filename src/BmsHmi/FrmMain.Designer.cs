@@ -64,8 +64,8 @@ namespace BmsHmi
             label18 = new Label();
             lab_sys_fault_v = new Label();
             lab_cable_state = new Label();
-            lab_high_temp_diff_v = new Label();
             lab_high_volt_diff_v = new Label();
+            lab_high_temp_diff_v = new Label();
             lab_self_define = new Label();
             lab_soc_state_v = new Label();
             lab_relay_state = new Label();
@@ -513,8 +513,8 @@ namespace BmsHmi
             tableLayoutPanel3.Controls.Add(label18, 0, 9);
             tableLayoutPanel3.Controls.Add(lab_sys_fault_v, 1, 9);
             tableLayoutPanel3.Controls.Add(lab_cable_state, 0, 3);
-            tableLayoutPanel3.Controls.Add(lab_high_temp_diff_v, 1, 3);
-            tableLayoutPanel3.Controls.Add(lab_high_volt_diff_v, 4, 3);
+            tableLayoutPanel3.Controls.Add(lab_high_volt_diff_v, 1, 3);
+            tableLayoutPanel3.Controls.Add(lab_high_temp_diff_v, 4, 3);
             tableLayoutPanel3.Controls.Add(lab_self_define, 3, 4);
             tableLayoutPanel3.Controls.Add(lab_soc_state_v, 4, 4);
             tableLayoutPanel3.Controls.Add(lab_relay_state, 0, 4);
@@ -749,27 +749,27 @@ namespace BmsHmi
             lab_cable_state.Text = "压差过大";
             lab_cable_state.TextAlign = ContentAlignment.MiddleRight;
             // 
-            // lab_high_temp_diff_v
-            // 
-            lab_high_temp_diff_v.Dock = DockStyle.Fill;
-            lab_high_temp_diff_v.Font = new Font("微软雅黑", 11F, FontStyle.Bold);
-            lab_high_temp_diff_v.Image = (Image)resources.GetObject("lab_high_temp_diff_v.Image");
-            lab_high_temp_diff_v.Location = new Point(133, 120);
-            lab_high_temp_diff_v.Name = "lab_high_temp_diff_v";
-            lab_high_temp_diff_v.Size = new Size(44, 40);
-            lab_high_temp_diff_v.TabIndex = 1;
-            lab_high_temp_diff_v.TextAlign = ContentAlignment.MiddleRight;
-            // 
             // lab_high_volt_diff_v
             // 
             lab_high_volt_diff_v.Dock = DockStyle.Fill;
             lab_high_volt_diff_v.Font = new Font("微软雅黑", 11F, FontStyle.Bold);
             lab_high_volt_diff_v.Image = (Image)resources.GetObject("lab_high_volt_diff_v.Image");
-            lab_high_volt_diff_v.Location = new Point(373, 120);
+            lab_high_volt_diff_v.Location = new Point(133, 120);
             lab_high_volt_diff_v.Name = "lab_high_volt_diff_v";
             lab_high_volt_diff_v.Size = new Size(44, 40);
             lab_high_volt_diff_v.TabIndex = 1;
             lab_high_volt_diff_v.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // lab_high_temp_diff_v
+            // 
+            lab_high_temp_diff_v.Dock = DockStyle.Fill;
+            lab_high_temp_diff_v.Font = new Font("微软雅黑", 11F, FontStyle.Bold);
+            lab_high_temp_diff_v.Image = (Image)resources.GetObject("lab_high_temp_diff_v.Image");
+            lab_high_temp_diff_v.Location = new Point(373, 120);
+            lab_high_temp_diff_v.Name = "lab_high_temp_diff_v";
+            lab_high_temp_diff_v.Size = new Size(44, 40);
+            lab_high_temp_diff_v.TabIndex = 1;
+            lab_high_temp_diff_v.TextAlign = ContentAlignment.MiddleRight;
             // 
             // lab_self_define
             // 
@@ -1584,8 +1584,8 @@ namespace BmsHmi
         private Label lab_precharger_state;
         private Label lab_low_temp_v;
         private Label lab_cable_state;
-        private Label lab_high_temp_diff_v;
         private Label lab_high_volt_diff_v;
+        private Label lab_high_temp_diff_v;
         private Label lab_self_define;
         private Label lab_relay_state;
         private Label lab_soc_state_v;

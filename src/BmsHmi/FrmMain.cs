@@ -392,7 +392,7 @@ namespace BmsHmi
             this.Invoke(new Action(() =>
             {
                
-                BmsJson tmp_info = Globals.root_node.items[0].info; ;
+                BmsJson tmp_info = Globals.root_node.items[0].info;
                 this.pic_comm.Image = global::BmsHmi.Properties.Resources.connected;
                 // Toggled on each update, so the connected icon blinks once per poll while replies
                 // arrive.
@@ -420,8 +420,8 @@ namespace BmsHmi
                 light_switch(tmp_info, this.lab_low_cell_volt_v, new List<string> { "单体欠压" });
                 light_switch(tmp_info, this.lab_high_temp_v, new List<string> { "均衡过温", "环境高温" , "单体过温"});
                 light_switch(tmp_info, this.lab_low_temp_v, new List<string> { "环境低温", "单体低温" });
-                light_switch(tmp_info, this.lab_high_temp_diff_v, new List<string> { "压差过大" });
-                light_switch(tmp_info, this.lab_high_volt_diff_v, new List<string> { "温差过大" });
+                light_switch(tmp_info, this.lab_high_volt_diff_v, new List<string> { "压差过大" });
+                light_switch(tmp_info, this.lab_high_temp_diff_v, new List<string> { "温差过大" });
                 light_switch(tmp_info, this.lab_high_cur_v, new List<string> { "电流过大" });
                 light_switch(tmp_info, this.lab_soc_state_v, new List<string> { "SOC过低" });
 

@@ -91,9 +91,9 @@ namespace BmsHmi.Tests
                 string csv = File.ReadAllLines(Path.Combine(FileHelper.get_cur_path(), "data", System.DateTime.Now.ToLongDateString(), "BCU", "BCE1B", "BCE1B.csv")).Last();
                 Assert.Contains(",105.7,-12.5,56.20,", csv);
                 var lights = MessageBoxes.field<System.Drawing.Bitmap[]>(main, "light_list");
-                // the designer puts lab_high_temp_diff_v beside the 压差过大 caption
-                Assert.Same(lights[1], MessageBoxes.field<Label>(main, "lab_high_temp_diff_v").Image);
-                Assert.Same(lights[0], MessageBoxes.field<Label>(main, "lab_high_volt_diff_v").Image);
+                // the designer puts lab_high_volt_diff_v beside the 压差过大 caption
+                Assert.Same(lights[1], MessageBoxes.field<Label>(main, "lab_high_volt_diff_v").Image);
+                Assert.Same(lights[0], MessageBoxes.field<Label>(main, "lab_high_temp_diff_v").Image);
                 Assert.Same(lights[0], MessageBoxes.field<Label>(main, "lab_low_temp_v").Image);
                 Assert.Same(lights[3], MessageBoxes.field<Label>(main, "lab_high_temp_v").Image);
 
