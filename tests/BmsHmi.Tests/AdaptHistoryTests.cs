@@ -19,18 +19,18 @@ namespace BmsHmi.Tests
             {
                 FrmAdapt.update_architecture(false);
                 frm.Show();
-                MessageBoxes.call(frm, "adapt_addr");          // what the poll thread runs after the confirmation
+                Ui.call(frm, "adapt_addr");          // what the poll thread runs after the confirmation
 
-                var lv = MessageBoxes.field<ListView>(frm, "lv_dev");
+                var lv = Ui.field<ListView>(frm, "lv_dev");
                 var rows = lv.Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray();
                 Assert.Equal(new[] { "1 BME16B 1-1 16 8", "2 BME16B 1-2 16 8" }, rows);
                 Assert.Contains("adapt address", link.device.log);
                 Assert.Equal(new[] { "自适应地址结束" }, boxes.texts);
 
-                MessageBoxes.call(frm, "lv_dev_ColumnClick", lv, new ColumnClickEventArgs(0));
-                MessageBoxes.call(frm, "lv_dev_ColumnClick", lv, new ColumnClickEventArgs(0));
+                Ui.call(frm, "lv_dev_ColumnClick", lv, new ColumnClickEventArgs(0));
+                Ui.call(frm, "lv_dev_ColumnClick", lv, new ColumnClickEventArgs(0));
                 Assert.Equal("2", lv.Items[0].Text);
-                MessageBoxes.call(frm, "lv_dev_ColumnClick", lv, new ColumnClickEventArgs(0));
+                Ui.call(frm, "lv_dev_ColumnClick", lv, new ColumnClickEventArgs(0));
                 Assert.Equal("1", lv.Items[0].Text);
             }
         }

@@ -73,7 +73,7 @@ namespace BmsHmi.Tests
             {
                 FrmAdapt.update_architecture(false);
                 test.Show();
-                var dev = MessageBoxes.field<DevItem>(test, "dev");
+                var dev = Ui.field<DevItem>(test, "dev");
                 dev.num_list[0].Value = 0x1234;
                 dev.chk_list[0].Checked = dev.chk_list[2].Checked = true;
                 test.Controls.OfType<ToolStripEx>().Single().Items.OfType<System.Windows.Forms.ToolStripButton>().Single().PerformClick();

@@ -99,10 +99,10 @@ namespace BmsHmi.Tests
                     var tree = (TreeView)frm.Controls.Find("tree_dev", true)[0];
                     tree.SelectedNode = tree.Nodes[0].Nodes[0];
                     bmu0.cfg.update_signal_value(0, "均衡开启压差", 55);
-                    MessageBoxes.call(frm, "btn_sync_param_Click", null, null);
+                    Ui.call(frm, "btn_sync_param_Click", null, null);
                     tree.SelectedNode = tree.Nodes[0];
                     bcu.cfg.update_signal_value(0, "总压过压阈值", 90);
-                    MessageBoxes.call(frm, "btn_sync_param_Click", null, null);
+                    Ui.call(frm, "btn_sync_param_Click", null, null);
                 }
                 Assert.Null(Globals.hmi_req);       // the read its opening queued left with it
                 Assert.Equal(new[] { "同步配置完成", "同步配置完成" }, boxes.texts);

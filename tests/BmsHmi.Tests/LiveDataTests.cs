@@ -79,31 +79,31 @@ namespace BmsHmi.Tests
                 Assert.Equal(0, FrmAdapt.update_architecture(false));
                 System.IntPtr handle = main.Handle;      // the window exists, as once shown
                 // one round of the poll thread's work, here on the test thread
-                MessageBoxes.call(main, "read_rtt_info", Globals.root_node.items[0]);
-                MessageBoxes.call(main, "table_lay_out_update", 0);
+                Ui.call(main, "read_rtt_info", Globals.root_node.items[0]);
+                Ui.call(main, "table_lay_out_update", 0);
 
-                Assert.Equal("105.7", MessageBoxes.field<Label>(main, "lab_total_volt_v").Text);
-                Assert.Equal("-12.5", MessageBoxes.field<Label>(main, "lab_cur_v").Text);
-                Assert.Equal("3312", MessageBoxes.field<Label>(main, "lab_max_volt_v").Text);
-                Assert.Equal("50.0", MessageBoxes.field<Label>(main, "lab_max_chg_cur_v").Text);
-                Assert.Equal(5620, MessageBoxes.field<CCWin.SkinControl.SkinProgressBar>(main, "process_soc").Value);
+                Assert.Equal("105.7", Ui.field<Label>(main, "lab_total_volt_v").Text);
+                Assert.Equal("-12.5", Ui.field<Label>(main, "lab_cur_v").Text);
+                Assert.Equal("3312", Ui.field<Label>(main, "lab_max_volt_v").Text);
+                Assert.Equal("50.0", Ui.field<Label>(main, "lab_max_chg_cur_v").Text);
+                Assert.Equal(5620, Ui.field<CCWin.SkinControl.SkinProgressBar>(main, "process_soc").Value);
                 Assert.Equal("3298", Globals.root_node.items[0].items[0].info.get_show_value(0, "单体电压1"));
                 string csv = File.ReadAllLines(Path.Combine(FileHelper.get_cur_path(), "data", System.DateTime.Now.ToLongDateString(), "BCU", "BCE1B", "BCE1B.csv")).Last();
                 Assert.Contains(",105.7,-12.5,56.20,", csv);
-                var lights = MessageBoxes.field<System.Drawing.Bitmap[]>(main, "light_list");
+                var lights = Ui.field<System.Drawing.Bitmap[]>(main, "light_list");
                 // the designer puts lab_high_volt_diff_v beside the 压差过大 caption
-                Assert.Same(lights[1], MessageBoxes.field<Label>(main, "lab_high_volt_diff_v").Image);
-                Assert.Same(lights[0], MessageBoxes.field<Label>(main, "lab_high_temp_diff_v").Image);
-                Assert.Same(lights[0], MessageBoxes.field<Label>(main, "lab_low_temp_v").Image);
-                Assert.Same(lights[3], MessageBoxes.field<Label>(main, "lab_high_temp_v").Image);
+                Assert.Same(lights[1], Ui.field<Label>(main, "lab_high_volt_diff_v").Image);
+                Assert.Same(lights[0], Ui.field<Label>(main, "lab_high_temp_diff_v").Image);
+                Assert.Same(lights[0], Ui.field<Label>(main, "lab_low_temp_v").Image);
+                Assert.Same(lights[3], Ui.field<Label>(main, "lab_high_temp_v").Image);
 
-                MessageBoxes.field<ToolStripMenuItem>(main, "btn_time_adjust").PerformClick();
+                Ui.field<ToolStripMenuItem>(main, "btn_time_adjust").PerformClick();
                 Globals.hmi_req();
                 Link.pump_until(() => boxes.texts.Count == 2);
                 Assert.Equal(new[] { "确定校准时？", "时间校准成功" }, boxes.texts);
                 Assert.InRange((long)HSFomat.date_to_tick() - link.device.clock_tick, -2L, 2L);
 
-                MessageBoxes.call(main, "btn_quit_Click", null, null);
+                Ui.call(main, "btn_quit_Click", null, null);
                 Assert.False(link.device.rtt_on);
             }
         }

@@ -25,19 +25,19 @@ namespace BmsHmi.Tests
                 {
                     login.Show();
                     Application.DoEvents();
-                    Assert.Equal("USBCAN2", MessageBoxes.field<Control>(login, "cbx_comm_type").Text);
-                    Assert.Equal("250 kbps", MessageBoxes.field<Control>(login, "cbx_comm_baudrate").Text);
-                    Assert.Equal("English", MessageBoxes.field<Control>(login, "cbx_lange").Text);
-                    Assert.Equal("Connect", MessageBoxes.field<Control>(login, "btn_connect").Text);
-                    Assert.False(MessageBoxes.field<Control>(login, "txt_ip").Visible);
+                    Assert.Equal("USBCAN2", Ui.field<Control>(login, "cbx_comm_type").Text);
+                    Assert.Equal("250 kbps", Ui.field<Control>(login, "cbx_comm_baudrate").Text);
+                    Assert.Equal("English", Ui.field<Control>(login, "cbx_lange").Text);
+                    Assert.Equal("Connect", Ui.field<Control>(login, "btn_connect").Text);
+                    Assert.False(Ui.field<Control>(login, "txt_ip").Visible);
 
-                    MessageBoxes.field<ComboBox>(login, "cbx_comm_type").SelectedIndex = 1;
-                    Assert.Equal("127.0.0.1", MessageBoxes.field<Control>(login, "txt_ip").Text);
-                    Assert.True(MessageBoxes.field<Control>(login, "txt_ip").Visible);
+                    Ui.field<ComboBox>(login, "cbx_comm_type").SelectedIndex = 1;
+                    Assert.Equal("127.0.0.1", Ui.field<Control>(login, "txt_ip").Text);
+                    Assert.True(Ui.field<Control>(login, "txt_ip").Visible);
 
-                    MessageBoxes.field<Button>(login, "btn_cfg").PerformClick();
+                    Ui.field<Button>(login, "btn_cfg").PerformClick();
                     Assert.Equal(600, login.Width);
-                    Assert.True(MessageBoxes.field<Control>(login, "p_line").Visible);
+                    Assert.True(Ui.field<Control>(login, "p_line").Visible);
                 }
             }
             finally
@@ -57,9 +57,9 @@ namespace BmsHmi.Tests
                 using (var login = new frm_login())
                 {
                     login.Show();
-                    MessageBoxes.field<ComboBox>(login, "cbx_comm_type").SelectedIndex = 1;
-                    MessageBoxes.field<Control>(login, "txt_port_num").Text = link.server.port.ToString();
-                    MessageBoxes.call(login, "btn_connect_Click", null, null);
+                    Ui.field<ComboBox>(login, "cbx_comm_type").SelectedIndex = 1;
+                    Ui.field<Control>(login, "txt_port_num").Text = link.server.port.ToString();
+                    Ui.call(login, "btn_connect_Click", null, null);
                     Assert.Equal(new[] { "设备处于Boot模式，请使用Reboot软件升级" }, boxes.texts);
                     Assert.False(Globals.hmi.is_open());
                 }

@@ -13,7 +13,7 @@ namespace BmsHmi.Tests
 {
     public class ToolTests
     {
-        static T field<T>(object o, string name) => MessageBoxes.field<T>(o, name);
+        static T field<T>(object o, string name) => Ui.field<T>(o, name);
 
         /// <summary>
         /// What the poll thread does with a queued request, then the UI work it posts.
@@ -153,14 +153,14 @@ namespace BmsHmi.Tests
                         field<ComboBox>(tool, "cbx_com_port").Text = "/dev/ttyUSB7";
                         var start = field<NumericUpDown>(tool, "num_start_addr");
                         start.Text = "70000";
-                        MessageBoxes.call(start, "ValidateEditText");      // as when the box loses focus
-                        MessageBoxes.call(tool, "btn_connect_Click", null, null);
+                        Ui.call(start, "ValidateEditText");      // as when the box loses focus
+                        Ui.call(tool, "btn_connect_Click", null, null);
                         Assert.Equal((ushort)65535, field<ushort>(tool, "start_addr"));
                         var first = field<System.Threading.Tasks.Task>(tool, "modbus_task");
-                        MessageBoxes.call(tool, "btn_connect_Click", null, null);
-                        MessageBoxes.call(tool, "btn_connect_Click", null, null);
+                        Ui.call(tool, "btn_connect_Click", null, null);
+                        Ui.call(tool, "btn_connect_Click", null, null);
                         Assert.True(first.Wait(2500));
-                        MessageBoxes.call(tool, "btn_connect_Click", null, null);
+                        Ui.call(tool, "btn_connect_Click", null, null);
                     }
                 }
                 finally

@@ -35,7 +35,13 @@ namespace BmsHmi.Tests
         {
             timer.Dispose();
         }
+    }
 
+    /// <summary>
+    /// Reaches a form's own handlers and controls, which are private, as the screen does.
+    /// </summary>
+    static class Ui
+    {
         public static void call(object o, string method, params object[] args)
         {
             o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
