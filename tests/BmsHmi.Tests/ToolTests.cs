@@ -8,13 +8,12 @@ using BmsHmi.Frm;
 using Common;
 using MyHelper;
 using Xunit;
+using static BmsHmi.Tests.Ui;
 
 namespace BmsHmi.Tests
 {
     public class ToolTests
     {
-        static T field<T>(object o, string name) => Ui.field<T>(o, name);
-
         /// <summary>
         /// What the poll thread does with a queued request, then the UI work it posts.
         /// </summary>
